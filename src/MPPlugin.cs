@@ -191,7 +191,7 @@ namespace MagicPlugin
             harmony.PatchAll(assembly);
             ArmorSetup.Init();
             FoodSetup.Init();
-            SummonSetup.Init();
+            Functions.SummonSetup.Init();
             WeaponSetup.Init();
             PrefabRegistration.Init();
             SetupWatcher();
@@ -200,7 +200,7 @@ namespace MagicPlugin
         private void OnDestroy()
         {
             Config.Save();
-            Harmony.UnpatchID(modGUID);
+            new Harmony(modGUID).UnpatchAll(modGUID);
         }
         
         public enum AttackType

@@ -90,3 +90,13 @@ public enum Toggle
 	On = 1,
 	Off = 0
 }
+
+/// <summary>
+/// What a magic attack is paid with. Eitr is 0, the default.
+/// </summary>
+public enum MagicSource
+{
+	Eitr = 0,
+	Stamina = 1,
+	Both = 2
+}

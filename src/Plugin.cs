@@ -45,6 +45,16 @@ namespace MagicPlugin
 
         public static bool _autoRun = false;
 
+        /// <summary>Set by VersionCheck on a version mismatch and shown on the failed-connection panel.</summary>
+        public static string connectionError = "";
+
+        /// <summary>Inactive holder for cloned prefabs, made by SummonHelper.CloneContainerInit.</summary>
+        public static GameObject _PrefabContainer = null!;
+
+        // The older setup classes read PrefabsSetup's bundle under these names.
+        public static AssetBundle _magicBundle => PrefabsSetup._magicBundle;
+        public static AssetBundle magicBundle => PrefabsSetup._magicBundle;
+
         /// <summary>
         /// Binds a config entry, tags its description with its sync state and registers it with
         /// ServerSync; unsynced entries stay local to each client.

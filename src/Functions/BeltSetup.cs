@@ -67,7 +67,7 @@ public static class BeltSetup
 
         // The config section is whatever Helper.GetLocalName returns for this belt, so each belt's
         // entries sit under their own heading.
-        string itemLocalName = Helper.GetLocalName(dvergrBelt);
+        string itemLocalName = MagicHelper.GetLocalizedName(dvergrBelt);
 
         // The default of 100 sits at the top of its 1 to 100 range.
         _dvergrBeltBonus = Plugin._Instance.config(itemLocalName, "Eitr Regen", 100f, new ConfigDescription("Dvergr belts eitr regen bonus.", new AcceptableValueRange<float>(1f, 100f), new ConfigurationManagerAttributes { ShowRangeAsPercent = false }));
@@ -109,7 +109,7 @@ public static class BeltSetup
             Configurable = Configurability.Recipe,
         };
 
-        string itemLocalName = Helper.GetLocalName(eitrBelt);
+        string itemLocalName = MagicHelper.GetLocalizedName(eitrBelt);
 
         // Range 1 to 200, default 160. Unlike the dvergr entry, no ConfigurationManagerAttributes
         // are passed.
@@ -151,7 +151,7 @@ public static class BeltSetup
             Configurable = Configurability.Recipe,
         };
 
-        string itemLocalName = Helper.GetLocalName(elementalistBelt);
+        string itemLocalName = MagicHelper.GetLocalizedName(elementalistBelt);
 
         // Default 30 within 1 to 50, handed to SetElementalMagic now and on each change.
         _elementalistBeltBonus = Plugin._Instance.config(itemLocalName, "ElementalMagic Bonus", 30f, new ConfigDescription("Elementalist belts elemental magic bonus.", new AcceptableValueRange<float>(1f, 50f)));
@@ -191,7 +191,7 @@ public static class BeltSetup
             Configurable = Configurability.Recipe,
         };
 
-        string itemLocalName = Helper.GetLocalName(hogwartsBelt);
+        string itemLocalName = MagicHelper.GetLocalizedName(hogwartsBelt);
 
         // This entry is a multiplier, not a flat bonus: default 3 within 1 to 5, handed to
         // SetDamageMultiplier.
@@ -261,7 +261,7 @@ public static class BeltSetup
             Configurable = Configurability.Recipe,
         };
 
-        string itemLocalName = Helper.GetLocalName(necromancerBelt);
+        string itemLocalName = MagicHelper.GetLocalizedName(necromancerBelt);
 
         // Default 30 within 1 to 50, handed to SetBloodMagic now and again whenever the setting
         // changes.

@@ -38,14 +38,14 @@ namespace MagicPlugin.Functions
 
     public static bool IsTomeItem(ItemDrop.ItemData item) =>
       Plugin._enableTomeSlot.Value != Toggle.Off
-      && Utils.CustomStartsWith(item.m_shared.m_name, "$bmp_")
-      && (Utils.CustomEndsWith(item.m_shared.m_name, "_magicbook")
-        || Utils.CustomEndsWith(item.m_shared.m_name, "tome"));
+      && global::Utils.CustomStartsWith(item.m_shared.m_name, "$bmp_")
+      && (global::Utils.CustomEndsWith(item.m_shared.m_name, "_magicbook")
+        || global::Utils.CustomEndsWith(item.m_shared.m_name, "tome"));
 
     public static bool IsEarringItem(ItemDrop.ItemData item) =>
       Plugin._enableEarringSlot.Value != Toggle.Off
-      && Utils.CustomStartsWith(item.m_shared.m_name, "$bmp_")
-      && Utils.CustomEndsWith(item.m_shared.m_name, "_earring");
+      && global::Utils.CustomStartsWith(item.m_shared.m_name, "$bmp_")
+      && global::Utils.CustomEndsWith(item.m_shared.m_name, "_earring");
 
     private int GetHash(string zdoKey, string equippedItem)
     {

@@ -167,7 +167,7 @@ public static partial class PrefabsSetup
 		item.Configurable = Configurability.Recipe | Configurability.Stats;
 		// Shaders are replaced on the item prefab so its materials render in game. The projectile
 		// registered below does not get a replacement.
-		ShaderReplacer.Replace(item.Prefab);
+		SwapShader.Swap(item.Prefab);
 		PrefabManager.RegisterPrefab(_magicBundle, "bmp_blazearm_projectile");
 	}
 	
@@ -185,7 +185,7 @@ public static partial class PrefabsSetup
 		item.RequiredUpgradeItems.Add("Blackwood", 5);
 
 		item.Configurable = Configurability.Recipe | Configurability.Stats;
-		ShaderReplacer.Replace(item.Prefab);
+		SwapShader.Swap(item.Prefab);
 		PrefabManager.RegisterPrefab(_magicBundle, "bmp_frostarm_projectile");
 	}
 	
@@ -203,7 +203,7 @@ public static partial class PrefabsSetup
 		item.RequiredUpgradeItems.Add("Blackwood", 5);
 
 		item.Configurable = Configurability.Recipe | Configurability.Stats;
-		ShaderReplacer.Replace(item.Prefab);
+		SwapShader.Swap(item.Prefab);
 		PrefabManager.RegisterPrefab(_magicBundle, "bmp_venomarm_projectile");
 	}
 
@@ -221,7 +221,7 @@ public static partial class PrefabsSetup
 		item.RequiredUpgradeItems.Add("AncientSeed", 1);
 
 		item.Configurable = Configurability.Recipe | Configurability.Stats;
-		ShaderReplacer.Replace(item.Prefab);
+		SwapShader.Swap(item.Prefab);
 		// Registers the creature that the totem summons. The name must match the prefab in the
 		// bundle.
 		PrefabManager.RegisterPrefab(_magicBundle, "BMP_BjornTotem_Spawn");
@@ -241,7 +241,7 @@ public static partial class PrefabsSetup
 		item.RequiredUpgradeItems.Add("GoblinTotem", 1);
 
 		item.Configurable = Configurability.Recipe | Configurability.Stats;
-		ShaderReplacer.Replace(item.Prefab);
+		SwapShader.Swap(item.Prefab);
 		PrefabManager.RegisterPrefab(_magicBundle, "BMP_VileTotem_Spawn");
 	}
 	
@@ -259,7 +259,7 @@ public static partial class PrefabsSetup
 		item.RequiredUpgradeItems.Add("Eitr", 16);
 
 		item.Configurable = Configurability.Recipe | Configurability.Stats;
-		ShaderReplacer.Replace(item.Prefab);
+		SwapShader.Swap(item.Prefab);
 		PrefabManager.RegisterPrefab(_magicBundle, "BMP_AskvinTotem_Spawn");
 	}
 	
@@ -277,7 +277,7 @@ public static partial class PrefabsSetup
 		item.RequiredUpgradeItems.Add("Eitr", 16);
 
 		item.Configurable = Configurability.Recipe | Configurability.Stats;
-		ShaderReplacer.Replace(item.Prefab);
+		SwapShader.Swap(item.Prefab);
 		PrefabManager.RegisterPrefab(_magicBundle, "BMP_CharredTotem_Spawn");
 	}
 
@@ -295,7 +295,7 @@ public static partial class PrefabsSetup
 		item.RequiredUpgradeItems.Add("AncientSeed", 3);
 
 		item.Configurable = Configurability.Recipe | Configurability.Stats;
-		ShaderReplacer.Replace(item.Prefab);
+		SwapShader.Swap(item.Prefab);
 		PrefabManager.RegisterPrefab(_magicBundle, "BMP_DrakeTotem_Spawn");
 	}
 	
@@ -313,7 +313,7 @@ public static partial class PrefabsSetup
 		item.RequiredUpgradeItems.Add("Eitr", 16);
 
 		item.Configurable = Configurability.Recipe | Configurability.Stats;
-		ShaderReplacer.Replace(item.Prefab);
+		SwapShader.Swap(item.Prefab);
 		PrefabManager.RegisterPrefab(_magicBundle, "BMP_SeekerBruteTotem_Spawn");
 	}
 	
@@ -331,7 +331,7 @@ public static partial class PrefabsSetup
 		item.RequiredUpgradeItems.Add("Eitr", 16);
 
 		item.Configurable = Configurability.Recipe | Configurability.Stats;
-		ShaderReplacer.Replace(item.Prefab);
+		SwapShader.Swap(item.Prefab);
 		PrefabManager.RegisterPrefab(_magicBundle, "BMP_ValkyrieTotem_Spawn");
 	}	
 	
@@ -573,7 +573,7 @@ public static partial class PrefabsSetup
 		cookedsoup.RequiredItems.Add("MushroomYellow", 10);
 		// Foods have no upgrade costs. The cauldron recipe and the stats are configurable.
 		cookedsoup.Configurable = Configurability.Recipe | Configurability.Stats;
-		ShaderReplacer.Replace(cookedsoup.Prefab);
+		SwapShader.Swap(cookedsoup.Prefab);
 		
 		Item rawsoup = new(_magicBundle, "BMP_MountainStew");
 		rawsoup.Crafting.Add(CraftingTable.Cauldron, 1);
@@ -582,7 +582,7 @@ public static partial class PrefabsSetup
 		rawsoup.RequiredItems.Add("Carrot", 6);
 		rawsoup.RequiredItems.Add("MushroomYellow", 10);
 		rawsoup.Configurable = Configurability.Recipe | Configurability.Stats;
-		ShaderReplacer.Replace(rawsoup.Prefab);
+		SwapShader.Swap(rawsoup.Prefab);
 		
 		Item jam = new(_magicBundle, "BMP_MushroomJam");
 		jam.Crafting.Add(CraftingTable.Cauldron, 1);
@@ -591,7 +591,7 @@ public static partial class PrefabsSetup
 		jam.RequiredItems.Add("Blueberries", 4);
 		jam.RequiredItems.Add("Thistle", 2);
 		jam.Configurable = Configurability.Recipe | Configurability.Stats;
-		ShaderReplacer.Replace(jam.Prefab);
+		SwapShader.Swap(jam.Prefab);
 
 		Item pie = new(_magicBundle, "BMP_MushroomPie");
 		pie.Crafting.Add(CraftingTable.Cauldron, 1);
@@ -600,7 +600,7 @@ public static partial class PrefabsSetup
 		pie.RequiredItems.Add("Blueberries", 6);
 		pie.RequiredItems.Add("Raspberry", 10);
 		pie.Configurable = Configurability.Recipe | Configurability.Stats;
-		ShaderReplacer.Replace(pie.Prefab);
+		SwapShader.Swap(pie.Prefab);
 		
 		Item meat = new(_magicBundle, "BMP_SautedMeatMushroom");
 		meat.Crafting.Add(CraftingTable.Cauldron, 1);
@@ -609,7 +609,7 @@ public static partial class PrefabsSetup
 		meat.RequiredItems.Add("Dandelion", 6);
 		meat.RequiredItems.Add("RawMeat", 3);
 		meat.Configurable = Configurability.Recipe | Configurability.Stats;
-		ShaderReplacer.Replace(meat.Prefab);
+		SwapShader.Swap(meat.Prefab);
 		
 		Item puffs = new(_magicBundle, "BMP_MushroomPuff");
 		// This recipe uses CraftingTable.Inventory, so it is crafted from the player's inventory
@@ -620,7 +620,7 @@ public static partial class PrefabsSetup
 		puffs.RequiredItems.Add("Raspberry", 5);
 		puffs.RequiredItems.Add("Dandelion", 5);
 		puffs.Configurable = Configurability.Recipe | Configurability.Stats;
-		ShaderReplacer.Replace(puffs.Prefab);
+		SwapShader.Swap(puffs.Prefab);
 	}
 
 	private static void ArcticStaff()
@@ -880,10 +880,10 @@ public static partial class PrefabsSetup
 		// The AOE prefab is kept in a variable so it can both get its shaders replaced and be
 		// added to the large-sound list.
 		GameObject aoe = PrefabManager.RegisterPrefab(_magicBundle, "BMP_DvergerStaffFire_clusterbomb_aoe");
-		ShaderReplacer.Replace(aoe);
+		SwapShader.Swap(aoe);
 		_forLargeSFX.Add(aoe);
-		ShaderReplacer.Replace(PrefabManager.RegisterPrefab(_magicBundle, "BMP_DvergerStaffFire_clusterbomb_projectile"));
-		ShaderReplacer.Replace(PrefabManager.RegisterPrefab(_magicBundle, "BMP_DvergerStaffFire_fireball_projectile"));
+		SwapShader.Swap(PrefabManager.RegisterPrefab(_magicBundle, "BMP_DvergerStaffFire_clusterbomb_projectile"));
+		SwapShader.Swap(PrefabManager.RegisterPrefab(_magicBundle, "BMP_DvergerStaffFire_fireball_projectile"));
 	}
 	
 	private static void IceScepter()
@@ -990,7 +990,7 @@ public static partial class PrefabsSetup
 		// The fire hit effect gets its shaders replaced and its sounds routed, so it is kept in a
 		// variable to do both.
 		GameObject fire = PrefabManager.RegisterPrefab(_magicBundle, "bmp_fx_DvergerMage_Fire_hit");
-		ShaderReplacer.Replace(fire);
+		SwapShader.Swap(fire);
 		_forSFX.Add(fire);
 		_forSFX.Add(PrefabManager.RegisterPrefab(_magicBundle, "bmp_fx_DvergerMage_Ice_hit"));
 		_forSFX.Add(PrefabManager.RegisterPrefab(_magicBundle, "bmp_fx_DvergerMage_Nova_ring"));

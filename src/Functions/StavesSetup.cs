@@ -159,7 +159,7 @@ public abstract class StavesSetup
 
     // The localized name becomes the config section, which groups every setting bound below under
     // the item's display name. It is read after the item exists because it is derived from it.
-    var localName = Helper.GetLocalName(item);
+    var localName = MagicHelper.GetLocalizedName(item);
 
     // BepInEx clamps a value outside the AcceptableValueRange back into it. Attack force has a
     // floor of 1, while the damage types below allow 0.
@@ -244,7 +244,7 @@ public abstract class StavesSetup
     item.MaximumRequiredStationLevel = 5;
     item.Configurable = Configurability.Recipe;
 
-    var localName = Helper.GetLocalName(item);
+    var localName = MagicHelper.GetLocalizedName(item);
 
     _eikthyrStaffAttackForce = Plugin._Instance.config(
       localName,
@@ -321,7 +321,7 @@ public abstract class StavesSetup
     item.MaximumRequiredStationLevel = 5;
     item.Configurable = Configurability.Recipe;
 
-    var localName = Helper.GetLocalName(item);
+    var localName = MagicHelper.GetLocalizedName(item);
 
     _lightningStaffAttackForce = Plugin._Instance.config(
       localName,
@@ -396,7 +396,7 @@ public abstract class StavesSetup
     item.MaximumRequiredStationLevel = 7;
     item.Configurable = Configurability.Recipe;
 
-    var localName = Helper.GetLocalName(item);
+    var localName = MagicHelper.GetLocalizedName(item);
 
     // The per-tick heal is the amount divided by duration / interval. With the defaults, 10 / 0.5
     // gives 20 ticks, so 50 heals 2.5 per tick. At 30 s and 0.1 s there are 300 ticks, so even the
@@ -499,7 +499,7 @@ public abstract class StavesSetup
     item.MaximumRequiredStationLevel = 7;
     item.Configurable = Configurability.Recipe;
 
-    var localName = Helper.GetLocalName(item);
+    var localName = MagicHelper.GetLocalizedName(item);
 
     _arcticStaffAttackForce = Plugin._Instance.config(
       localName,
@@ -575,7 +575,7 @@ public abstract class StavesSetup
     item.MaximumRequiredStationLevel = 7;
     item.Configurable = Configurability.Recipe;
 
-    var localName = Helper.GetLocalName(item);
+    var localName = MagicHelper.GetLocalizedName(item);
 
     _poisonStaffAttackForce = Plugin._Instance.config(
       localName,
@@ -640,7 +640,7 @@ public abstract class StavesSetup
     item.RequiredUpgradeItems.Add("Resin", 10);
     item.Configurable = Configurability.Recipe;
 
-    var localName = Helper.GetLocalName(item);
+    var localName = MagicHelper.GetLocalizedName(item);
 
     // The integer bounds 5 and 300 are converted to float for the range, so the cooldown may be
     // any value between five seconds and five minutes.
@@ -677,7 +677,7 @@ public abstract class StavesSetup
 
     // The first icon of the shared item data is handed to Plugin for use outside the item.
     // Indexing [0] throws if the prefab carries no icons.
-    Plugin._neckTotemIcon = item.Prefab.GetComponent<ItemDrop>().m_itemData.m_shared.m_icons[0];
+    PrefabsSetup._neckTotemIcon = item.Prefab.GetComponent<ItemDrop>().m_itemData.m_shared.m_icons[0];
   }
 
   /// <summary>
@@ -698,7 +698,7 @@ public abstract class StavesSetup
     item.MaximumRequiredStationLevel = 7;
     item.Configurable = Configurability.Recipe;
 
-    var localName = Helper.GetLocalName(item);
+    var localName = MagicHelper.GetLocalizedName(item);
 
     _wolfTotemCooldown = Plugin._Instance.config(
       localName,
@@ -729,7 +729,7 @@ public abstract class StavesSetup
     );
 
     // Read right after the item is built, since the icon comes from the prefab's shared data.
-    Plugin._wolfTotemIcon = item.Prefab.GetComponent<ItemDrop>().m_itemData.m_shared.m_icons[0];
+    PrefabsSetup._wolfTotemIcon = item.Prefab.GetComponent<ItemDrop>().m_itemData.m_shared.m_icons[0];
 
     // Bound with an int range of 1 to 100; ShowRangeAsPercent = false makes the configuration
     // manager show the raw level instead of a percentage of the range.
@@ -763,7 +763,7 @@ public abstract class StavesSetup
     item.MaximumRequiredStationLevel = 7;
     item.Configurable = Configurability.Recipe;
 
-    var localName = Helper.GetLocalName(item);
+    var localName = MagicHelper.GetLocalizedName(item);
 
     _crystalTotemCooldown = Plugin._Instance.config(
       localName,
@@ -794,7 +794,7 @@ public abstract class StavesSetup
       )
     );
 
-    Plugin._crystalTotemIcon = item.Prefab.GetComponent<ItemDrop>().m_itemData.m_shared.m_icons[0];
+    PrefabsSetup._crystalTotemIcon = item.Prefab.GetComponent<ItemDrop>().m_itemData.m_shared.m_icons[0];
   }
 
   /// <summary>
@@ -815,7 +815,7 @@ public abstract class StavesSetup
     item.MaximumRequiredStationLevel = 7;
     item.Configurable = Configurability.Recipe;
 
-    var localName = Helper.GetLocalName(item);
+    var localName = MagicHelper.GetLocalizedName(item);
 
     // This radius range of 1 to 10, default 5, is twice as wide as the staves' projectile AOE
     // range of 1 to 5.
@@ -914,7 +914,7 @@ public abstract class StavesSetup
     item.MaximumRequiredStationLevel = 7;
     item.Configurable = Configurability.Recipe;
 
-    var localName = Helper.GetLocalName(item);
+    var localName = MagicHelper.GetLocalizedName(item);
 
     _modersAoeRange = Plugin._Instance.config(
       localName,

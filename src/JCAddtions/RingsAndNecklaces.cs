@@ -102,46 +102,6 @@ public static class RingsAndNecklaces
 	}
 
 	/// <summary>
-	/// Builds the purple ring, which raises the eitr pool through an AddEitr equip effect whose
-	/// amount comes from the synced setting.
-	/// </summary>
-	private static void EitrRing()
-	{
-		Item eitrRing = new Item(API.CreateRingFromTemplate("Purple", new Color(128f, 0f, 128f)), fixReference: false);
-		ItemDrop eitrRingItemDrop = eitrRing.Prefab.GetComponent<ItemDrop>();
-		eitrRingItemDrop.m_itemData.m_shared.m_name = "$jc_ring_eitrring";
-		eitrRingItemDrop.m_itemData.m_shared.m_description = "$jc_ring_eitrring_description";
-		eitrRingItemDrop.m_itemData.m_shared.m_maxQuality = 1;
-		string key = Localization.instance.Localize("$jc_ring_eitrring").Trim();
-		// ShowRangeAsPercent = false makes the configuration manager show the bonus as a plain
-		// number such as 46, not as a share of the 0 to 100 range.
-		_eitrRingEitr = Plugin._Instance.config(key, "Eitr Bonus", 46f, new ConfigDescription("Eitr ring eitr bonus.", new AcceptableValueRange<float>(0f, 100), new ConfigurationManagerAttributes() { ShowRangeAsPercent = false }), synced: true);
-		eitrRing.Crafting.Add(API.GetGemcuttersTable().name, 3);
-		eitrRing.MaximumRequiredStationLevel = 3;
-		eitrRing.RequiredItems.Add("Perfect_Purple_Socket", 5);
-		eitrRing.RequiredItems.Add("Chain", 2);
-		eitrRing.RequiredItems.Add("Eitr", 16);
-		eitrRing.Configurable = Configurability.Recipe;
-		// One AddEitr instance is created for this item type and hung on the shared item data, so
-		// every copy of the ring uses this same object.
-		AddEitr statusEffect = ScriptableObject.CreateInstance<AddEitr>();
-		statusEffect.name = "bmp_eitr_ring";
-		statusEffect.m_name = eitrRingItemDrop.m_itemData.m_shared.m_name;
-		statusEffect.m_icon = eitrRingItemDrop.m_itemData.GetIcon();
-		// The handler captures this instance, so a changed or server-pushed value reaches rings
-		// already in play without rebuilding the item. The call after it sets the starting value,
-		// because the handler fires only on later changes.
-		_eitrRingEitr.SettingChanged += delegate 
-		{
-			statusEffect.SetEitr(_eitrRingEitr.Value);
-		};
-		statusEffect.SetEitr(_eitrRingEitr.Value);
-		// As the equip status effect, it is applied by the game while the ring is worn and removed
-		// when it is taken off.
-		eitrRingItemDrop.m_itemData.m_shared.m_equipStatusEffect = statusEffect;
-	}
-
-	/// <summary>
 	/// Builds the red ring. It has no setting, and its fixed bonus is a single damage modifier on a
 	/// plain SE_Stats effect.
 	/// </summary>
@@ -265,39 +225,6 @@ public static class RingsAndNecklaces
 		dvergrNecklace.RequiredItems.Add("Chain", 2);
 		dvergrNecklace.Configurable = Configurability.Recipe;
 		
-	}
-
-	/// <summary>
-	/// Mirrors EitrRing on the necklace template, with its own setting (default 42) and an effect
-	/// name that differs from the ring's.
-	/// </summary>
-	private static void EitrNecklace()
-	{
-		Item eitrNecklace = new Item(API.CreateNecklaceFromTemplate("Purple", new Color(128f, 0f, 128f)), fixReference: false);
-		ItemDrop eitrNecklaceItemDrop = eitrNecklace.Prefab.GetComponent<ItemDrop>();
-		eitrNecklaceItemDrop.m_itemData.m_shared.m_name = "$jc_necklace_eitrnecklace";
-		eitrNecklaceItemDrop.m_itemData.m_shared.m_description = "$jc_necklace_eitrnecklace_description";
-		eitrNecklaceItemDrop.m_itemData.m_shared.m_maxQuality = 1;
-		string key = Localization.instance.Localize("$jc_necklace_eitrnecklace").Trim();
-		_eitrNecklaceEitr = Plugin._Instance.config(key, "Eitr Bonus", 42f, new ConfigDescription("Eitr necklace eitr bonus.", new AcceptableValueRange<float>(0f, 100), new ConfigurationManagerAttributes() { ShowRangeAsPercent = false }), synced: true);
-		eitrNecklace.Crafting.Add(API.GetGemcuttersTable().name, 3);
-		eitrNecklace.MaximumRequiredStationLevel = 3;
-		eitrNecklace.RequiredItems.Add("Perfect_Purple_Socket", 5);
-		eitrNecklace.RequiredItems.Add("Chain", 2);
-		eitrNecklace.RequiredItems.Add("Eitr", 16);
-		eitrNecklace.Configurable = Configurability.Recipe;
-		AddEitr statusEffect = ScriptableObject.CreateInstance<AddEitr>();
-		statusEffect.name = "bmp_eitr_necklace";
-		statusEffect.m_name = eitrNecklaceItemDrop.m_itemData.m_shared.m_name;
-		statusEffect.m_icon = eitrNecklaceItemDrop.m_itemData.GetIcon();
-		// As with the ring, the handler updates the one shared effect, and the direct call below
-		// supplies the starting amount.
-		_eitrNecklaceEitr.SettingChanged += delegate 
-		{
-			statusEffect.SetEitr(_eitrNecklaceEitr.Value);
-		};
-		statusEffect.SetEitr(_eitrNecklaceEitr.Value);
-		eitrNecklaceItemDrop.m_itemData.m_shared.m_equipStatusEffect = statusEffect;
 	}
 
 	/// <summary>

@@ -11,6 +11,9 @@ namespace MagicPlugin.Patches
     [HarmonyPatch]
     public class AttackPatch
     {
+        /// <summary>The weapon of the last attack a player started; AoePatch and CharacterPatch read it.</summary>
+        public static ItemDrop.ItemData magicWeapon;
+
         [HarmonyPostfix]
         [HarmonyPatch(typeof(Attack), nameof(Attack.Start))]
         public static void AttackStart_Postfix(Attack __instance)
@@ -19,6 +22,8 @@ namespace MagicPlugin.Patches
             if (__instance == null ||
                 __instance.m_character is not Player player)
                 return;
+
+            magicWeapon = __instance.m_weapon;
 
             // Matches on the item's localization token, so renaming a token silently drops that
             // weapon from scaling.

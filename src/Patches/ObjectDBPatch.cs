@@ -33,6 +33,8 @@ public class ObjectDBPatch
         __instance.m_StatusEffects.Add(Helper.CreateCooldown("valkyrietotem_cooldown", "$bmp_valkyrietotem", PrefabsSetup._valkyrieTotemIcon));
         __instance.m_StatusEffects.Add(Helper.CreateCooldown("bjorntotem_cooldown", "$bmp_bjorntotem", PrefabsSetup._bjornTotemIcon));
         __instance.m_StatusEffects.Add(Helper.CreateCooldown("viletotem_cooldown", "$bmp_viletotem", PrefabsSetup._vileTotemIcon));
+        // Given by CharacterPatch to creatures hit by the Eikthyr staff.
+        __instance.m_StatusEffects.Add(Helper.CreateCooldown("stun_immunity", "stun_immunity", null));
     }
     
     private static void RegisterToFeaster(ObjectDB objectDB)

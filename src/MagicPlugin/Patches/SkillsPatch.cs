@@ -12,15 +12,15 @@ public static class SkillsPatch
 	{
 		public static void Prefix(ref Skills __instance, ref Skills.SkillType skillType, ref float factor)
 		{
-			if (MPPlugin.enableExpMultiplier.Value == MPPlugin.Toggle.On)
+			if (Plugin._enableExpMultiplier.Value == Toggle.On)
 			{
 				switch (skillType)
 				{
 					case Skills.SkillType.BloodMagic:
-						factor *= MPPlugin.bloodMagicExpMultiplier.Value;
+						factor *= Plugin._bmExpMultiplier.Value;
 						break;
 					case Skills.SkillType.ElementalMagic:
-						factor *= MPPlugin.elementalMagicExpMultiplier.Value;
+						factor *= Plugin._emExpMultiplier.Value;
 						break;
 				}
 			}
@@ -29,7 +29,7 @@ public static class SkillsPatch
 
 		public static void Postfix(Skills __instance, Skills.SkillType skillType, float factor = 1.0f)
 		{
-			if (MPPlugin.enableExpMultiplier.Value == MPPlugin.Toggle.On && MPPlugin.displayExpGained.Value == MPPlugin.Toggle.On)
+			if (Plugin._enableExpMultiplier.Value == Toggle.On && Plugin._displayExpGained.Value == Toggle.On)
 			{
 				if (skillType != Skills.SkillType.BloodMagic && skillType != Skills.SkillType.ElementalMagic) return;
 				if (__instance.GetSkillLevel(Skills.SkillType.BloodMagic) >= 100.0f || __instance.GetSkillLevel(Skills.SkillType.ElementalMagic) >= 100.0f) return;

@@ -1,0 +1,53 @@
+using System.IO;
+using System.Linq;
+using BepInEx.Bootstrap;
+using Host;
+using MagicPlugin.Functions;
+using UnityEngine;
+using Xunit;
+
+namespace MagicPlugin.Tests;
+
+[Collection("Game")]
+public class LoadTests
+{
+    [Fact]
+    public void NewestPluginStartsAndRegistersItemsRecipesAndPrefabs()
+    {
+        Assert.Single(Loader.Plugins.OfType<Plugin>());
+        Assert.DoesNotContain(Loader.Plugins, p => p is MPPlugin);
+        Assert.Equal("2.2.2", Chainloader.PluginInfos["seltetor.MagicPlugin"].Metadata.Version.ToString());
+
+        string settings = File.ReadAllText(GameFixture.ConfigFile);
+        Assert.Contains("[4- Skill Exp]", settings);
+        Assert.Contains("[Wizards Belt]", settings);
+        Assert.Contains("Lock Configuration = On", settings);
+
+        Recipe recipe = ObjectDB.instance.m_recipes.Single(r => r.m_item.name == "BMP_BeginnerStaff");
+        Assert.Same(ZNetScene.instance.GetPrefab("piece_workbench").GetComponent<CraftingStation>(), recipe.m_craftingStation);
+        Assert.Equal(1, recipe.m_minStationLevel);
+        Piece.Requirement resin = recipe.m_resources.Single(r => r.m_resItem.name == "Resin");
+        Assert.Equal((4, 2), (resin.m_amount, resin.m_amountPerLevel));
+        Assert.Equal(3, recipe.m_resources.Length);
+        Assert.NotNull(ObjectDB.instance.GetItemPrefab("BMP_HealStaff"));
+        Assert.NotNull(ZNetScene.instance.GetPrefab("BMP_EikthyrsStaff_Lightning_AOE"));
+        Assert.NotNull(ZNetScene.instance.GetPrefab("BMP_HealStaff"));
+    }
+
+    [Fact]
+    public void SettingsEditedInTheFileAreReadAtStartWithinTheirRange()
+    {
+        Assert.Equal(5f, Plugin._magicVelocity.Value);
+        Assert.Equal(KeyCode.G, Plugin._unSummonKey.Value.MainKey);
+        Assert.Equal(1f, ConfigSetup._dvergrBeltBonus.Value);
+    }
+
+    [Fact]
+    public void OnlyTheHotkeyIsLeftOutOfServerSync()
+    {
+        string settings = File.ReadAllText(GameFixture.ConfigFile);
+        Assert.Contains("Hotkey combination to unsummon summons. [Not Synced with Server]", settings);
+        Assert.Contains("Base health points of neckzilla. [Synced with Server]", settings);
+        Assert.Single(settings.Split('\n'), l => l.Contains("[Not Synced with Server]"));
+    }
+}
