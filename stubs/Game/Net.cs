@@ -1,8 +1,8 @@
 /*
  * Stand-in for the game's networking, as an in-process loopback: LoopbackSocket.Connect joins a
- * server ZNet and a client ZNet by a pair of sockets, each side's ZRpc queues what it sends on the
- * other side, and each ZNet handles what reached it in its Update (with ZNet.instance being that
- * side, as in its own process). A client sends its peer info on connecting and the server answers;
+ * server ZNet and a client (a ZNet, or a bare connection end) by a pair of sockets, each side's
+ * ZRpc queues what it sends on the other side, and each ZNet handles what reached it in its Update
+ * (with ZNet.instance being that side, as in its own process). A client sends its peer info on connecting and the server answers;
  * an "Error" message sets the receiver's connection status and disconnects it; a closed socket is
  * dropped by the other side's next Update. Routed RPCs have no server behind them and go nowhere.
  */
@@ -89,16 +89,22 @@ public class LoopbackSocket : ISocket
 
     private LoopbackSocket(string hostName) => m_hostName = hostName;
 
-    /// <summary>Joins a client to a server, each side learning of the new connection.</summary>
-    public static void Connect(ZNet server, ZNet client)
+    /// <summary>
+    /// Joins a client to a server, each side learning of the new connection. Without a client
+    /// ZNet, the client end is returned as it is: a game whose messages the caller sends and handles.
+    /// </summary>
+    public static ZNetPeer Connect(ZNet server, ZNet client = null)
     {
         LoopbackSocket toClient = new("client"), toServer = new("server");
         toClient.m_other = toServer;
         toServer.m_other = toClient;
         ZNet.instance = server;
         server.OnNewConnection(new ZNetPeer(toClient));
+        ZNetPeer clientPeer = new(toServer);
+        if (client == null) return clientPeer;
         ZNet.instance = client;
-        client.OnNewConnection(new ZNetPeer(toServer));
+        client.OnNewConnection(clientPeer);
+        return clientPeer;
     }
 
     public string GetHostName() => m_hostName;

@@ -75,7 +75,7 @@ public class MineRock5 : MonoBehaviour
     }
 }
 
-/// <summary>An area of effect: each object it touches is hit once with its damage.</summary>
+/// <summary>An area of effect: OnHit hits the object a collider belongs to with the area's damage and notes it in the hit list.</summary>
 public class Aoe : MonoBehaviour
 {
     public List<GameObject> m_hitList = new();
@@ -91,8 +91,7 @@ public class Aoe : MonoBehaviour
     public bool OnHit(Collider collider, Vector3 hitPoint)
     {
         GameObject target = Projectile.FindHitObject(collider);
-        if (m_hitList.Contains(target)) return false;
-        m_hitList.Add(target);
+        if (!m_hitList.Contains(target)) m_hitList.Add(target);
         IDestructible destructible = target.GetComponent<IDestructible>();
         if (destructible == null) return false;
         destructible.Damage(new HitData { m_damage = m_damage, m_attacker = m_owner });
