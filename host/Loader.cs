@@ -114,10 +114,9 @@ public static class Loader
     {
         for (int i = 0; i < frames; i++)
         {
-            Time.frameCount++;
-            Time.time += Time.deltaTime;
             foreach (BaseUnityPlugin plugin in Plugins)
                 plugin.GetType().GetMethod("Update", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(plugin, null);
+            Time.EndFrame();
         }
     }
 
@@ -125,5 +124,6 @@ public static class Loader
     {
         foreach (BaseUnityPlugin plugin in Plugins) UnityEngine.Object.Destroy(plugin);
         Plugins.Clear();
+        Time.EndFrame();
     }
 }

@@ -80,6 +80,14 @@ namespace UnityEngine
         public static float deltaTime { get; set; } = 0.02f;
         public static float fixedDeltaTime { get; set; } = 0.02f;
         public static int frameCount { get; set; }
+
+        /// <summary>Ends a frame, as the engine's loop does: objects given to Destroy go, and the clock moves on.</summary>
+        public static void EndFrame()
+        {
+            Object.DestroyPending();
+            frameCount++;
+            time += deltaTime;
+        }
     }
 
     public enum KeyCode
