@@ -1,3 +1,5 @@
+using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using BepInEx.Bootstrap;
@@ -49,5 +51,29 @@ public class LoadTests
         Assert.Contains("Hotkey combination to unsummon summons. [Not Synced with Server]", settings);
         Assert.Contains("Base health points of neckzilla. [Synced with Server]", settings);
         Assert.Single(settings.Split('\n'), l => l.Contains("[Not Synced with Server]"));
+    }
+
+    private static string RunTheStart(string gameDir)
+    {
+        ProcessStartInfo start = new("dotnet", $"Host.dll \"{gameDir}\"") { RedirectStandardOutput = true, WorkingDirectory = AppContext.BaseDirectory };
+        using Process host = Process.Start(start);
+        string output = host.StandardOutput.ReadToEnd();
+        host.WaitForExit();
+        Assert.Equal(0, host.ExitCode);
+        return output;
+    }
+
+    [Fact]
+    public void TheStartLoadsTheNewestPluginAndKeepsItsSettingsFileFromRunToRun()
+    {
+        string gameDir = Path.Combine(Path.GetTempPath(), "magicplugin-start-" + Guid.NewGuid().ToString("N"));
+        string output = RunTheStart(gameDir);
+        Assert.Contains("Skipping [MagicPlugin 1.2.1] because a newer version exists (2.2.2)", output);
+        Assert.Contains("Loading [MagicPlugin 2.2.2]", output);
+
+        string settings = Path.Combine(gameDir, "BepInEx", "config", "seltetor.MagicPlugin.cfg");
+        File.WriteAllText(settings, File.ReadAllText(settings).Replace("Heal Duration = 10", "Heal Duration = 99"));
+        RunTheStart(gameDir);
+        Assert.Contains("Heal Duration = 30", File.ReadAllText(settings));
     }
 }
