@@ -675,7 +675,7 @@ public abstract class StavesSetup
       )
     );
 
-    // The first icon of the shared item data is handed to Plugin for use outside the item.
+    // The first icon of the shared item data is handed to PrefabsSetup for use outside the item.
     // Indexing [0] throws if the prefab carries no icons.
     PrefabsSetup._neckTotemIcon = item.Prefab.GetComponent<ItemDrop>().m_itemData.m_shared.m_icons[0];
   }
