@@ -15,7 +15,6 @@ namespace AzuExtendedPlayerInventory
     {
         public string[] SlotNames { get; set; }
         public Func<Player, ItemDrop.ItemData>[] GetItemFuncs { get; set; }
-        public Func<ItemDrop.ItemData, bool>[] IsValidFuncs { get; set; }
     }
 
     public static class API
@@ -28,7 +27,6 @@ namespace AzuExtendedPlayerInventory
         {
             SlotNames = s_slots.Select(s => s.name).ToArray(),
             GetItemFuncs = s_slots.Select(s => s.getItem).ToArray(),
-            IsValidFuncs = s_slots.Select(s => s.isValid).ToArray(),
         };
 
         /// <summary>Adds a slot at the index (at the end for -1); false if the name is taken.</summary>

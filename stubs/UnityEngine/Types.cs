@@ -118,8 +118,6 @@ namespace UnityEngine
     {
         public static void Log(object message) => Console.WriteLine($"[Info   :   Unity Log] {message}");
 
-        public static void LogWarning(object message) => Console.WriteLine($"[Warning:   Unity Log] {message}");
-
         public static void LogError(object message) => Console.WriteLine($"[Error  :   Unity Log] {message}");
     }
 
@@ -146,8 +144,6 @@ namespace UnityEngine
 
     public class Material : Object
     {
-        public Material(Shader shader) => this.shader = shader;
-
         public Shader shader { get; set; }
     }
 
