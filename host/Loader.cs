@@ -2,8 +2,9 @@
  * Does the plug-in loader's part and the game's part, and no more. LoadPlugins finds the plug-in
  * classes in the plug-in assemblies, keeps the newest version of each GUID, skips one whose hard
  * dependency is missing, and creates the rest on the manager object, dependencies first. WakeGame
- * loads scene "main" and wakes the game's ZNetScene (with its crafting stations), ObjectDB (with a
- * few vanilla items and effects), AudioMan, EnvMan and MessageHud. Tick runs the plug-ins' Update
+ * loads scene "main" and wakes the game's ZNetScene (with its crafting stations), ObjectDB (with the
+ * items the plug-in's recipes and armoured skeleton name, Jewelcrafting's four perfect gems among
+ * them, and a few effects), AudioMan, EnvMan and MessageHud. Tick runs the plug-ins' Update
  * for some frames; Quit destroys the plug-ins.
  */
 using System;
@@ -24,7 +25,24 @@ public static class Loader
 {
     public static readonly string[] PluginAssemblies = { "AzuExtendedPlayerInventory", "Jewelcrafting", "Groups", "MagicPlugin" };
     public static readonly string[] Stations = { "piece_workbench", "piece_cauldron", "forge", "piece_artisanstation", "piece_stonecutter", "piece_magetable", "blackforge" };
-    public static readonly string[] VanillaItems = { "Wood", "Resin", "BoneFragments", "Feaster" };
+    public static readonly string[] VanillaItems =
+    {
+        "Wood", "Resin", "BoneFragments", "Feaster",
+        "Amber", "AmberPearl", "AncientSeed", "AskHide", "BjornPaw", "BlackCore", "BlackMetal", "Blackwood", "Blueberries", "Bronze",
+        "Carrot", "CelestialFeather", "Chain", "CharredBone", "Coal", "CookedWolfMeat", "Copper", "Crystal", "Dandelion", "DeerHide",
+        "DeerMeat", "DragonTear", "Eitr", "ElderBark", "Feathers", "FineWood", "FlametalNew", "Flint", "FreezeGland", "GoblinTotem",
+        "GreydwarfEye", "Guck", "HardAntler", "Honey", "Iron", "Mandible", "Mushroom", "MushroomYellow", "NeckTail", "Onion",
+        "Raspberry", "RawMeat", "Root", "RoundLog", "Ruby", "Silver", "Softtissue", "SurtlingCore", "Thistle", "Thunderstone",
+        "TrollHide", "TrophyAsksvin", "TrophyBjorn", "TrophyBjornUndead", "TrophyCharredMelee", "TrophyDragonQueen", "TrophyEikthyr",
+        "TrophyFallenValkyrie", "TrophyFrostTroll", "TrophyGoblinKing", "TrophyHatchling", "TrophyNeck", "TrophySeekerBrute",
+        "TrophySeekerQueen", "TrophySkeleton", "TrophySkeletonPoison", "TrophySurtling", "TrophyUlv", "TrophyWolf",
+        "UndeadBjornRibcage", "Wisp", "WolfClaw", "WolfFang", "WolfHairBundle", "WolfMeat", "WolfPelt", "YggdrasilWood", "YmirRemains",
+        "Perfect_Blue_Socket", "Perfect_Green_Socket", "Perfect_Purple_Socket", "Perfect_Red_Socket",
+        "THSwordKrom", "Battleaxe", "BattleaxeCrystal", "AtgeirBlackmetal", "AtgeirHimminAfl", "AtgeirIron", "SledgeDemolisher",
+        "SledgeIron", "HelmetIron", "HelmetDrake", "HelmetPadded", "HelmetCarapace", "ArmorIronChest", "ArmorWolfChest",
+        "ArmorPaddedCuirass", "ArmorCarapaceChest", "ArmorIronLegs", "ArmorWolfLegs", "ArmorPaddedGreaves", "ArmorCarapaceLegs",
+        "CapeWolf", "CapeFeather", "CapeLox",
+    };
     public static readonly string[] VanillaEffects = { "Cold", "Freezing", "Immobilized" };
 
     private static readonly ManualLogSource Log = Logger.CreateLogSource("BepInEx");

@@ -25,13 +25,12 @@ public class LoadTests
         Assert.Contains("[Wizards Belt]", settings);
         Assert.Contains("Lock Configuration = On", settings);
 
-        Recipe recipe = ObjectDB.instance.m_recipes.Single(r => r.m_item.name == "BMP_BeginnerStaff");
-        Assert.Same(ZNetScene.instance.GetPrefab("piece_workbench").GetComponent<CraftingStation>(), recipe.m_craftingStation);
-        Assert.Equal(1, recipe.m_minStationLevel);
-        Piece.Requirement resin = recipe.m_resources.Single(r => r.m_resItem.name == "Resin");
-        Assert.Equal((4, 2), (resin.m_amount, resin.m_amountPerLevel));
-        Assert.Equal(3, recipe.m_resources.Length);
-        Assert.NotNull(ObjectDB.instance.GetItemPrefab("BMP_HealStaff"));
+        Recipe recipe = ObjectDB.instance.m_recipes.Single(r => r.m_item.name == "BMP_HealStaff");
+        Assert.Same(ZNetScene.instance.GetPrefab("forge").GetComponent<CraftingStation>(), recipe.m_craftingStation);
+        Assert.Equal(4, recipe.m_minStationLevel);
+        Assert.Equal(new[] { ("AncientSeed", 10, 0), ("Guck", 16, 8), ("Iron", 12, 6), ("ElderBark", 10, 5) },
+            recipe.m_resources.Select(r => (r.m_resItem.name, r.m_amount, r.m_amountPerLevel)));
+        Assert.DoesNotContain(ObjectDB.instance.m_recipes, r => r.m_resources.Length == 0);
         Assert.NotNull(ZNetScene.instance.GetPrefab("BMP_EikthyrsStaff_Lightning_AOE"));
         Assert.NotNull(ZNetScene.instance.GetPrefab("BMP_HealStaff"));
     }

@@ -27,10 +27,6 @@ public class SummonTests
     {
         GameObject prefab = ZNetScene.instance.GetPrefab("BMP_SkullTotem_Spawn");
         ArmoredSkeleton lists = prefab.GetComponent<ArmoredSkeleton>();
-        string[] gear = lists.m_helmet.Concat(lists.m_chest).Concat(lists.m_legs).Concat(lists.m_cape).Concat(lists.m_weapons2h).ToArray();
-        foreach (string name in gear.Where(n => ObjectDB.instance.GetItemPrefab(n) == null))
-            ObjectDB.instance.m_items.Add(new GameObject(name));
-
         Humanoid skeleton = Object.Instantiate(prefab).GetComponent<Humanoid>();
         string[] worn = skeleton.m_randomSets.Single().m_items.Select(i => i.name).ToArray();
         Assert.Contains(worn[0], lists.m_helmet);
