@@ -43,7 +43,7 @@ public static class Loader
         "ArmorPaddedCuirass", "ArmorCarapaceChest", "ArmorIronLegs", "ArmorWolfLegs", "ArmorPaddedGreaves", "ArmorCarapaceLegs",
         "CapeWolf", "CapeFeather", "CapeLox",
     };
-    public static readonly string[] VanillaEffects = { "Cold", "Freezing", "Immobilized" };
+    public static readonly string[] VanillaEffects = { "Cold", "Freezing", "Wet", "Immobilized" };
 
     private static readonly ManualLogSource Log = Logger.CreateLogSource("BepInEx");
     public static readonly List<BaseUnityPlugin> Plugins = new();

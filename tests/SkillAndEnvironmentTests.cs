@@ -54,6 +54,7 @@ public class SkillAndEnvironmentTests
         warm.GetSEMan().AddStatusEffect("Cold");
         EnvMan.instance.m_isCold = true;
         EnvMan.instance.m_isFreezing = true;
+        EnvMan.instance.m_isWet = true;
         try
         {
             cold.UpdateEnvStatusEffects(Time.deltaTime);
@@ -62,11 +63,12 @@ public class SkillAndEnvironmentTests
         }
         finally
         {
-            EnvMan.instance.m_isCold = EnvMan.instance.m_isFreezing = false;
+            EnvMan.instance.m_isCold = EnvMan.instance.m_isFreezing = EnvMan.instance.m_isWet = false;
         }
         Assert.True(cold.GetSEMan().HaveStatusEffect("Freezing"));
         Assert.False(warm.GetSEMan().HaveStatusEffect("Freezing"));
         Assert.False(warm.GetSEMan().HaveStatusEffect("Cold"));
+        Assert.True(warm.GetSEMan().HaveStatusEffect("Wet"));
         Assert.IsType<SE_ArcticBuff>(arcticBuff);
     }
 }

@@ -57,13 +57,14 @@ public class ArmoredSkeleton : MonoBehaviour
     {
         // Only one weapon is offered, so the humanoid always equips this one rolled two-handed
         // weapon.
+        GameObject weapon = ObjectDB.instance.GetItemPrefab(m_weapons2h.GetRandomElement())!;
         m_humanoid.m_randomWeapon = new[]
         {
-            ObjectDB.instance.GetItemPrefab(m_weapons2h.GetRandomElement())!
+            weapon
         };
-        // Sets the visible right-hand model directly by the stable name hash used for networked
-        // visuals, with variant 1.
-        m_visEquipment.SetRightItem(ObjectDB.instance.GetItemPrefab(m_weapons2h.GetRandomElement()).name.GetStableHashCode(), 1);
-        m_visEquipment.SetRightHandEquipped(ObjectDB.instance.GetItemPrefab(m_weapons2h.GetRandomElement()).name.GetStableHashCode(), 1);
+        // Sets the visible right-hand model of that same weapon directly by the stable name hash
+        // used for networked visuals, with variant 1.
+        m_visEquipment.SetRightItem(weapon.name.GetStableHashCode(), 1);
+        m_visEquipment.SetRightHandEquipped(weapon.name.GetStableHashCode(), 1);
     }
 }

@@ -58,10 +58,9 @@ namespace MagicPlugin.Functions
 
     public void UpdateEquipmentVisuals()
     {
-      // The || short-circuits, so when the tome changes the earring is checked only on the next
-      // call.
+      // The | does not short-circuit, so the tome and the earring are both checked on every call.
       if (SetTomeEquipped(GetHash("TomeItem", _tomeItem))
-        || SetEarringEquipped(GetHash("EarringItem", _earringItem)))
+        | SetEarringEquipped(GetHash("EarringItem", _earringItem)))
         _visEquipment.UpdateLodgroup();
     }
 

@@ -269,9 +269,8 @@ public static class PrefabSetup
 		var resourceName = execAssembly.GetManifestResourceNames()
 			.Single(str => str.EndsWith(filename));
 
-		// The using declaration disposes the stream when the method returns, after LoadFromStream
-		// has been called.
-		using var stream = execAssembly.GetManifestResourceStream(resourceName)!;
+		// The bundle keeps reading from the stream while it is loaded, so the stream is left open.
+		var stream = execAssembly.GetManifestResourceStream(resourceName)!;
 		return AssetBundle.LoadFromStream(stream);
 	}
 }

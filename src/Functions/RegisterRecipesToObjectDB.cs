@@ -198,7 +198,7 @@ public abstract class RegisterRecipesToObjectDB
                 // lookup by [0] runs before the two int.Parse calls. With 'Wood:10:5' this entry
                 // asks for 10 at the base level and stores 5 as its per-level amount; m_recover is
                 // true on every entry.
-                m_resItem = _objectDB.GetItemPrefab(_mat1[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat1[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat1[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat1[2]),
@@ -206,7 +206,7 @@ public abstract class RegisterRecipesToObjectDB
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat2[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat2[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat2[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat2[2]),
@@ -214,7 +214,7 @@ public abstract class RegisterRecipesToObjectDB
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat3[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat3[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat3[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat3[2]),
@@ -222,7 +222,7 @@ public abstract class RegisterRecipesToObjectDB
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat4[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat4[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat4[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat4[2]),
@@ -281,8 +281,8 @@ public abstract class RegisterRecipesToObjectDB
             {
                 // The name in [0] goes to GetItemPrefab exactly as it came out of Split, with no
                 // other change, so each configured name must match an item prefab name that
-                // ObjectDB holds when Init runs.
-                m_resItem = _objectDB.GetItemPrefab(_mat1[0]).GetComponent<ItemDrop>(),
+                // ObjectDB holds when Init runs; a name it lacks leaves m_resItem null.
+                m_resItem = _objectDB.GetItemPrefab(_mat1[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat1[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat1[2]),
@@ -290,7 +290,7 @@ public abstract class RegisterRecipesToObjectDB
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat2[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat2[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat2[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat2[2]),
@@ -298,7 +298,7 @@ public abstract class RegisterRecipesToObjectDB
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat3[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat3[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat3[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat3[2]),
@@ -306,7 +306,7 @@ public abstract class RegisterRecipesToObjectDB
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat4[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat4[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat4[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat4[2]),
@@ -365,7 +365,7 @@ public abstract class RegisterRecipesToObjectDB
                 // Each new () in this array is a Piece.Requirement, and the array length is fixed
                 // at four. Adding an ingredient takes a new config entry, a new Split line and a
                 // new element, since nothing here loops over entries.
-                m_resItem = _objectDB.GetItemPrefab(_mat1[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat1[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat1[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat1[2]),
@@ -373,7 +373,7 @@ public abstract class RegisterRecipesToObjectDB
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat2[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat2[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat2[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat2[2]),
@@ -381,7 +381,7 @@ public abstract class RegisterRecipesToObjectDB
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat3[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat3[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat3[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat3[2]),
@@ -389,7 +389,7 @@ public abstract class RegisterRecipesToObjectDB
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat4[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat4[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat4[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat4[2]),
@@ -446,7 +446,7 @@ public abstract class RegisterRecipesToObjectDB
             {
                 // Mat1 becomes element 0 of m_resources. The order of the array follows the config
                 // numbering and is never sorted by item.
-                m_resItem = _objectDB.GetItemPrefab(_mat1[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat1[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat1[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat1[2]),
@@ -454,7 +454,7 @@ public abstract class RegisterRecipesToObjectDB
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat2[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat2[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat2[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat2[2]),
@@ -462,7 +462,7 @@ public abstract class RegisterRecipesToObjectDB
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat3[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat3[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat3[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat3[2]),
@@ -470,7 +470,7 @@ public abstract class RegisterRecipesToObjectDB
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat4[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat4[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat4[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat4[2]),
@@ -528,7 +528,7 @@ public abstract class RegisterRecipesToObjectDB
             {
                 // A [2] of 0 is accepted and stored as m_amountPerLevel 0, the value the food
                 // builders below set directly without reading [2].
-                m_resItem = _objectDB.GetItemPrefab(_mat1[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat1[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat1[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat1[2]),
@@ -536,7 +536,7 @@ public abstract class RegisterRecipesToObjectDB
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat2[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat2[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat2[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat2[2]),
@@ -544,7 +544,7 @@ public abstract class RegisterRecipesToObjectDB
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat3[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat3[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat3[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat3[2]),
@@ -552,7 +552,7 @@ public abstract class RegisterRecipesToObjectDB
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat4[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat4[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat4[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat4[2]),
@@ -607,7 +607,7 @@ public abstract class RegisterRecipesToObjectDB
                 // If the ObjectDB lookup in this element fails to give an ItemDrop, the
                 // requirement is still built with whatever GetComponent returned; no check stops
                 // it here.
-                m_resItem = _objectDB.GetItemPrefab(_mat1[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat1[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat1[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat1[2]),
@@ -615,7 +615,7 @@ public abstract class RegisterRecipesToObjectDB
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat2[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat2[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat2[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat2[2]),
@@ -623,7 +623,7 @@ public abstract class RegisterRecipesToObjectDB
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat3[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat3[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat3[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat3[2]),
@@ -631,7 +631,7 @@ public abstract class RegisterRecipesToObjectDB
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat4[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat4[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat4[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat4[2]),
@@ -690,7 +690,7 @@ public abstract class RegisterRecipesToObjectDB
                 {
                     // Each totem requirement takes [1] as its base amount and [2] as its per-level
                     // amount, so 'Wood:4:2' gives 4 and 2.
-                    m_resItem = _objectDB.GetItemPrefab(_mat1[0]).GetComponent<ItemDrop>(),
+                    m_resItem = _objectDB.GetItemPrefab(_mat1[0])?.GetComponent<ItemDrop>(),
                     m_amount = int.Parse(_mat1[1]),
                     m_extraAmountOnlyOneIngredient = 0,
                     m_amountPerLevel = int.Parse(_mat1[2]),
@@ -698,7 +698,7 @@ public abstract class RegisterRecipesToObjectDB
                 },
                 new ()
                 {
-                    m_resItem = _objectDB.GetItemPrefab(_mat2[0]).GetComponent<ItemDrop>(),
+                    m_resItem = _objectDB.GetItemPrefab(_mat2[0])?.GetComponent<ItemDrop>(),
                     m_amount = int.Parse(_mat2[1]),
                     m_extraAmountOnlyOneIngredient = 0,
                     m_amountPerLevel = int.Parse(_mat2[2]),
@@ -706,7 +706,7 @@ public abstract class RegisterRecipesToObjectDB
                 },
                 new ()
                 {
-                    m_resItem = _objectDB.GetItemPrefab(_mat3[0]).GetComponent<ItemDrop>(),
+                    m_resItem = _objectDB.GetItemPrefab(_mat3[0])?.GetComponent<ItemDrop>(),
                     m_amount = int.Parse(_mat3[1]),
                     m_extraAmountOnlyOneIngredient = 0,
                     m_amountPerLevel = int.Parse(_mat3[2]),
@@ -714,7 +714,7 @@ public abstract class RegisterRecipesToObjectDB
                 },
                 new ()
                 {
-                    m_resItem = _objectDB.GetItemPrefab(_mat4[0]).GetComponent<ItemDrop>(),
+                    m_resItem = _objectDB.GetItemPrefab(_mat4[0])?.GetComponent<ItemDrop>(),
                     m_amount = int.Parse(_mat4[1]),
                     m_extraAmountOnlyOneIngredient = 0,
                     m_amountPerLevel = int.Parse(_mat4[2]),
@@ -767,7 +767,7 @@ private static void WolfTotem()
         {
             // The name in [0] is looked up first, then [1] and [2] are parsed; if the lookup
             // throws, neither parse runs.
-            m_resItem = _objectDB.GetItemPrefab(_mat1[0]).GetComponent<ItemDrop>(),
+            m_resItem = _objectDB.GetItemPrefab(_mat1[0])?.GetComponent<ItemDrop>(),
             m_amount = int.Parse(_mat1[1]),
             m_extraAmountOnlyOneIngredient = 0,
             m_amountPerLevel = int.Parse(_mat1[2]),
@@ -775,7 +775,7 @@ private static void WolfTotem()
         },
         new ()
         {
-            m_resItem = _objectDB.GetItemPrefab(_mat2[0]).GetComponent<ItemDrop>(),
+            m_resItem = _objectDB.GetItemPrefab(_mat2[0])?.GetComponent<ItemDrop>(),
             m_amount = int.Parse(_mat2[1]),
             m_extraAmountOnlyOneIngredient = 0,
             m_amountPerLevel = int.Parse(_mat2[2]),
@@ -783,7 +783,7 @@ private static void WolfTotem()
         },
         new ()
         {
-            m_resItem = _objectDB.GetItemPrefab(_mat3[0]).GetComponent<ItemDrop>(),
+            m_resItem = _objectDB.GetItemPrefab(_mat3[0])?.GetComponent<ItemDrop>(),
             m_amount = int.Parse(_mat3[1]),
             m_extraAmountOnlyOneIngredient = 0,
             m_amountPerLevel = int.Parse(_mat3[2]),
@@ -791,7 +791,7 @@ private static void WolfTotem()
         },
         new ()
         {
-            m_resItem = _objectDB.GetItemPrefab(_mat4[0]).GetComponent<ItemDrop>(),
+            m_resItem = _objectDB.GetItemPrefab(_mat4[0])?.GetComponent<ItemDrop>(),
             m_amount = int.Parse(_mat4[1]),
             m_extraAmountOnlyOneIngredient = 0,
             m_amountPerLevel = int.Parse(_mat4[2]),
@@ -842,7 +842,7 @@ private static void CrystalTotem()
         {
             // With 'Wood:6:3' this element asks for 6 at the base level and stores 3 per level;
             // m_recover stays true.
-            m_resItem = _objectDB.GetItemPrefab(_mat1[0]).GetComponent<ItemDrop>(),
+            m_resItem = _objectDB.GetItemPrefab(_mat1[0])?.GetComponent<ItemDrop>(),
             m_amount = int.Parse(_mat1[1]),
             m_extraAmountOnlyOneIngredient = 0,
             m_amountPerLevel = int.Parse(_mat1[2]),
@@ -850,7 +850,7 @@ private static void CrystalTotem()
         },
         new ()
         {
-            m_resItem = _objectDB.GetItemPrefab(_mat2[0]).GetComponent<ItemDrop>(),
+            m_resItem = _objectDB.GetItemPrefab(_mat2[0])?.GetComponent<ItemDrop>(),
             m_amount = int.Parse(_mat2[1]),
             m_extraAmountOnlyOneIngredient = 0,
             m_amountPerLevel = int.Parse(_mat2[2]),
@@ -858,7 +858,7 @@ private static void CrystalTotem()
         },
         new ()
         {
-            m_resItem = _objectDB.GetItemPrefab(_mat3[0]).GetComponent<ItemDrop>(),
+            m_resItem = _objectDB.GetItemPrefab(_mat3[0])?.GetComponent<ItemDrop>(),
             m_amount = int.Parse(_mat3[1]),
             m_extraAmountOnlyOneIngredient = 0,
             m_amountPerLevel = int.Parse(_mat3[2]),
@@ -866,7 +866,7 @@ private static void CrystalTotem()
         },
         new ()
         {
-            m_resItem = _objectDB.GetItemPrefab(_mat4[0]).GetComponent<ItemDrop>(),
+            m_resItem = _objectDB.GetItemPrefab(_mat4[0])?.GetComponent<ItemDrop>(),
             m_amount = int.Parse(_mat4[1]),
             m_extraAmountOnlyOneIngredient = 0,
             m_amountPerLevel = int.Parse(_mat4[2]),
@@ -921,7 +921,7 @@ private static void CrystalTotem()
                 // The order of evaluation inside the initializer is lookup, then amount, then
                 // per-level amount, so a bad name and a bad number in one entry report the name
                 // problem first.
-                m_resItem = _objectDB.GetItemPrefab(_mat1[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat1[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat1[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat1[2]),
@@ -929,7 +929,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat2[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat2[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat2[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat2[2]),
@@ -937,7 +937,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat3[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat3[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat3[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat3[2]),
@@ -945,7 +945,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat4[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat4[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat4[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat4[2]),
@@ -1003,7 +1003,7 @@ private static void CrystalTotem()
             {
                 // Elements are built in config order, so with five entries the fifth requirement
                 // is placed at index 4 of m_resources.
-                m_resItem = _objectDB.GetItemPrefab(_mat1[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat1[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat1[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat1[2]),
@@ -1011,7 +1011,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat2[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat2[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat2[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat2[2]),
@@ -1019,7 +1019,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat3[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat3[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat3[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat3[2]),
@@ -1027,7 +1027,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat4[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat4[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat4[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat4[2]),
@@ -1035,7 +1035,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat5[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat5[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat5[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat5[2]),
@@ -1088,7 +1088,7 @@ private static void CrystalTotem()
             {
                 // With 'Wood:8:4', this element asks for 8 at the base level and stores 4 per
                 // level.
-                m_resItem = _objectDB.GetItemPrefab(_mat1[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat1[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat1[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat1[2]),
@@ -1096,7 +1096,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat2[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat2[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat2[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat2[2]),
@@ -1104,7 +1104,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat3[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat3[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat3[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat3[2]),
@@ -1112,7 +1112,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat4[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat4[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat4[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat4[2]),
@@ -1164,7 +1164,7 @@ private static void CrystalTotem()
             {
                 // The requirement takes [0] for the item and [1] and [2] for the amounts, in that
                 // order.
-                m_resItem = _objectDB.GetItemPrefab(_mat1[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat1[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat1[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat1[2]),
@@ -1172,7 +1172,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat2[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat2[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat2[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat2[2]),
@@ -1180,7 +1180,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat3[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat3[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat3[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat3[2]),
@@ -1188,7 +1188,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat4[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat4[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat4[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat4[2]),
@@ -1237,7 +1237,7 @@ private static void CrystalTotem()
             new ()
             {
                 // A negative [1] or [2] is stored as given, since nothing here checks ranges.
-                m_resItem = _objectDB.GetItemPrefab(_mat1[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat1[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat1[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat1[2]),
@@ -1245,7 +1245,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat2[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat2[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat2[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat2[2]),
@@ -1253,7 +1253,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat3[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat3[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat3[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat3[2]),
@@ -1261,7 +1261,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat4[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat4[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat4[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat4[2]),
@@ -1310,7 +1310,7 @@ private static void CrystalTotem()
             new ()
             {
                 // Requirements keep config order; m_recover is true on all four.
-                m_resItem = _objectDB.GetItemPrefab(_mat1[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat1[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat1[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat1[2]),
@@ -1318,7 +1318,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat2[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat2[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat2[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat2[2]),
@@ -1326,7 +1326,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat3[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat3[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat3[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat3[2]),
@@ -1334,7 +1334,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat4[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat4[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat4[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat4[2]),
@@ -1384,7 +1384,7 @@ private static void CrystalTotem()
             new ()
             {
                 // The ObjectDB lookup name comes straight from [0], with no trimming or mapping.
-                m_resItem = _objectDB.GetItemPrefab(_mat1[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat1[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat1[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat1[2]),
@@ -1392,7 +1392,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat2[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat2[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat2[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat2[2]),
@@ -1400,7 +1400,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat3[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat3[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat3[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat3[2]),
@@ -1408,7 +1408,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat4[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat4[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat4[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat4[2]),
@@ -1457,7 +1457,7 @@ private static void CrystalTotem()
             new ()
             {
                 // With 'Wood:2:1' the requirement holds 2 and 1.
-                m_resItem = _objectDB.GetItemPrefab(_mat1[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat1[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat1[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat1[2]),
@@ -1465,7 +1465,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat2[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat2[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat2[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat2[2]),
@@ -1473,7 +1473,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat3[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat3[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat3[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat3[2]),
@@ -1481,7 +1481,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat4[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat4[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat4[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat4[2]),
@@ -1531,7 +1531,7 @@ private static void CrystalTotem()
             {
                 // Each of the four elements resolves its own item, so the helm can mix any items
                 // ObjectDB knows.
-                m_resItem = _objectDB.GetItemPrefab(_mat1[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat1[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat1[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat1[2]),
@@ -1539,7 +1539,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat2[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat2[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat2[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat2[2]),
@@ -1547,7 +1547,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat3[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat3[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat3[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat3[2]),
@@ -1555,7 +1555,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat4[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat4[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat4[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat4[2]),
@@ -1604,7 +1604,7 @@ private static void CrystalTotem()
             new ()
             {
                 // Evaluation order inside each element is item lookup, then the two parses.
-                m_resItem = _objectDB.GetItemPrefab(_mat1[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat1[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat1[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat1[2]),
@@ -1612,7 +1612,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat2[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat2[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat2[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat2[2]),
@@ -1620,7 +1620,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat3[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat3[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat3[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat3[2]),
@@ -1628,7 +1628,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat4[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat4[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat4[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat4[2]),
@@ -1677,7 +1677,7 @@ private static void CrystalTotem()
             new ()
             {
                 // 'Wood:6:2' gives 6 and 2 for this element.
-                m_resItem = _objectDB.GetItemPrefab(_mat1[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat1[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat1[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat1[2]),
@@ -1685,7 +1685,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat2[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat2[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat2[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat2[2]),
@@ -1693,7 +1693,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat3[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat3[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat3[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat3[2]),
@@ -1701,7 +1701,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat4[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat4[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat4[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat4[2]),
@@ -1751,7 +1751,7 @@ private static void CrystalTotem()
             new ()
             {
                 // Built in config order; m_extraAmountOnlyOneIngredient stays 0 on all four.
-                m_resItem = _objectDB.GetItemPrefab(_mat1[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat1[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat1[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat1[2]),
@@ -1759,7 +1759,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat2[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat2[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat2[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat2[2]),
@@ -1767,7 +1767,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat3[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat3[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat3[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat3[2]),
@@ -1775,7 +1775,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat4[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat4[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat4[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat4[2]),
@@ -1835,7 +1835,7 @@ private static void CrystalTotem()
             {
                 // The array holds six elements, so the Dvergr belt needs all six items at once, as
                 // m_requireOnlyOneIngredient is false.
-                m_resItem = _objectDB.GetItemPrefab(_mat1[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat1[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat1[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat1[2]),
@@ -1843,7 +1843,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat2[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat2[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat2[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat2[2]),
@@ -1851,7 +1851,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat3[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat3[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat3[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat3[2]),
@@ -1859,7 +1859,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat4[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat4[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat4[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat4[2]),
@@ -1867,7 +1867,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat5[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat5[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat5[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat5[2]),
@@ -1875,7 +1875,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat6[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat6[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat6[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat6[2]),
@@ -1935,7 +1935,7 @@ private static void CrystalTotem()
             {
                 // With seven elements, a single malformed entry among them stops this belt and
                 // every builder Init calls after it.
-                m_resItem = _objectDB.GetItemPrefab(_mat1[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat1[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat1[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat1[2]),
@@ -1943,7 +1943,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat2[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat2[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat2[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat2[2]),
@@ -1951,7 +1951,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat3[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat3[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat3[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat3[2]),
@@ -1959,7 +1959,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat4[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat4[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat4[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat4[2]),
@@ -1967,7 +1967,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat5[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat5[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat5[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat5[2]),
@@ -1975,7 +1975,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat6[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat6[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat6[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat6[2]),
@@ -1983,7 +1983,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat7[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat7[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat7[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat7[2]),
@@ -2041,7 +2041,7 @@ private static void CrystalTotem()
             new ()
             {
                 // Built in config order from Mat1 to Mat7.
-                m_resItem = _objectDB.GetItemPrefab(_mat1[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat1[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat1[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat1[2]),
@@ -2049,7 +2049,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat2[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat2[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat2[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat2[2]),
@@ -2057,7 +2057,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat3[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat3[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat3[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat3[2]),
@@ -2065,7 +2065,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat4[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat4[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat4[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat4[2]),
@@ -2073,7 +2073,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat5[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat5[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat5[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat5[2]),
@@ -2081,7 +2081,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat6[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat6[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat6[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat6[2]),
@@ -2089,7 +2089,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat7[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat7[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat7[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat7[2]),
@@ -2146,7 +2146,7 @@ private static void CrystalTotem()
             new ()
             {
                 // Each element parses [1] and [2]; 'Wood:3:0' gives 3 and a per-level amount of 0.
-                m_resItem = _objectDB.GetItemPrefab(_mat1[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat1[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat1[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat1[2]),
@@ -2154,7 +2154,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat2[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat2[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat2[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat2[2]),
@@ -2162,7 +2162,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat3[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat3[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat3[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat3[2]),
@@ -2170,7 +2170,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat4[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat4[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat4[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat4[2]),
@@ -2178,7 +2178,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat5[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat5[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat5[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat5[2]),
@@ -2186,7 +2186,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat6[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat6[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat6[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat6[2]),
@@ -2194,7 +2194,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat7[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat7[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat7[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat7[2]),
@@ -2248,7 +2248,7 @@ private static void CrystalTotem()
             new ()
             {
                 // Five elements in config order.
-                m_resItem = _objectDB.GetItemPrefab(_mat1[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat1[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat1[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat1[2]),
@@ -2256,7 +2256,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat2[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat2[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat2[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat2[2]),
@@ -2264,7 +2264,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat3[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat3[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat3[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat3[2]),
@@ -2272,7 +2272,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat4[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat4[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat4[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat4[2]),
@@ -2280,7 +2280,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat5[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat5[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat5[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat5[2]),
@@ -2335,7 +2335,7 @@ private static void CrystalTotem()
             new ()
             {
                 // Six elements; every one must resolve and parse.
-                m_resItem = _objectDB.GetItemPrefab(_mat1[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat1[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat1[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat1[2]),
@@ -2343,7 +2343,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat2[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat2[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat2[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat2[2]),
@@ -2351,7 +2351,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat3[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat3[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat3[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat3[2]),
@@ -2359,7 +2359,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat4[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat4[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat4[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat4[2]),
@@ -2367,7 +2367,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat5[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat5[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat5[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat5[2]),
@@ -2375,7 +2375,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat6[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat6[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat6[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = int.Parse(_mat6[2]),
@@ -2429,7 +2429,7 @@ private static void CrystalTotem()
             {
                 // m_amountPerLevel is set to 0 here instead of being read from [2], so index 2 is
                 // never touched and two-field entries do not throw.
-                m_resItem = _objectDB.GetItemPrefab(_mat1[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat1[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat1[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = 0,
@@ -2437,7 +2437,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat2[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat2[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat2[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = 0,
@@ -2445,7 +2445,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat3[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat3[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat3[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = 0,
@@ -2453,7 +2453,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat4[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat4[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat4[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = 0,
@@ -2505,7 +2505,7 @@ private static void CrystalTotem()
             new ()
             {
                 // Per-level amount fixed at 0, base amount from [1].
-                m_resItem = _objectDB.GetItemPrefab(_mat1[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat1[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat1[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = 0,
@@ -2513,7 +2513,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat2[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat2[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat2[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = 0,
@@ -2521,7 +2521,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat3[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat3[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat3[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = 0,
@@ -2529,7 +2529,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat4[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat4[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat4[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = 0,
@@ -2581,7 +2581,7 @@ private static void CrystalTotem()
             new ()
             {
                 // Only [0] and [1] are read in each food requirement.
-                m_resItem = _objectDB.GetItemPrefab(_mat1[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat1[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat1[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = 0,
@@ -2589,7 +2589,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat2[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat2[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat2[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = 0,
@@ -2597,7 +2597,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat3[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat3[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat3[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = 0,
@@ -2605,7 +2605,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat4[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat4[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat4[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = 0,
@@ -2657,7 +2657,7 @@ private static void CrystalTotem()
             new ()
             {
                 // Per-level amount 0 on every element.
-                m_resItem = _objectDB.GetItemPrefab(_mat1[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat1[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat1[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = 0,
@@ -2665,7 +2665,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat2[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat2[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat2[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = 0,
@@ -2673,7 +2673,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat3[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat3[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat3[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = 0,
@@ -2681,7 +2681,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat4[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat4[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat4[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = 0,
@@ -2733,7 +2733,7 @@ private static void CrystalTotem()
             new ()
             {
                 // Per-level amount fixed at 0.
-                m_resItem = _objectDB.GetItemPrefab(_mat1[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat1[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat1[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = 0,
@@ -2741,7 +2741,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat2[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat2[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat2[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = 0,
@@ -2749,7 +2749,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat3[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat3[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat3[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = 0,
@@ -2757,7 +2757,7 @@ private static void CrystalTotem()
             },
             new ()
             {
-                m_resItem = _objectDB.GetItemPrefab(_mat4[0]).GetComponent<ItemDrop>(),
+                m_resItem = _objectDB.GetItemPrefab(_mat4[0])?.GetComponent<ItemDrop>(),
                 m_amount = int.Parse(_mat4[1]),
                 m_extraAmountOnlyOneIngredient = 0,
                 m_amountPerLevel = 0,
@@ -2815,7 +2815,7 @@ private static void SkullTotem()
         {
             // With 'Wood:4:2', this element asks for 4 at the base level and stores 2 per level,
             // as for the other totems.
-            m_resItem = _objectDB.GetItemPrefab(_mat1[0]).GetComponent<ItemDrop>(),
+            m_resItem = _objectDB.GetItemPrefab(_mat1[0])?.GetComponent<ItemDrop>(),
             m_amount = int.Parse(_mat1[1]),
             m_extraAmountOnlyOneIngredient = 0,
             m_amountPerLevel = int.Parse(_mat1[2]),
@@ -2823,7 +2823,7 @@ private static void SkullTotem()
         },
         new ()
         {
-            m_resItem = _objectDB.GetItemPrefab(_mat2[0]).GetComponent<ItemDrop>(),
+            m_resItem = _objectDB.GetItemPrefab(_mat2[0])?.GetComponent<ItemDrop>(),
             m_amount = int.Parse(_mat2[1]),
             m_extraAmountOnlyOneIngredient = 0,
             m_amountPerLevel = int.Parse(_mat2[2]),
@@ -2831,7 +2831,7 @@ private static void SkullTotem()
         },
         new ()
         {
-            m_resItem = _objectDB.GetItemPrefab(_mat3[0]).GetComponent<ItemDrop>(),
+            m_resItem = _objectDB.GetItemPrefab(_mat3[0])?.GetComponent<ItemDrop>(),
             m_amount = int.Parse(_mat3[1]),
             m_extraAmountOnlyOneIngredient = 0,
             m_amountPerLevel = int.Parse(_mat3[2]),
@@ -2839,7 +2839,7 @@ private static void SkullTotem()
         },
         new ()
         {
-            m_resItem = _objectDB.GetItemPrefab(_mat4[0]).GetComponent<ItemDrop>(),
+            m_resItem = _objectDB.GetItemPrefab(_mat4[0])?.GetComponent<ItemDrop>(),
             m_amount = int.Parse(_mat4[1]),
             m_extraAmountOnlyOneIngredient = 0,
             m_amountPerLevel = int.Parse(_mat4[2]),

@@ -218,6 +218,7 @@ public static class RingsAndNecklaces
 		// Placed after the StatsSetup call, so this value overrides anything that call set on this
 		// field. With the default, the modifier becomes 0.25.
 		dvergrNecklaceItemDrop.m_itemData.m_shared.m_eitrRegenModifier = _dvergrNecklaceEitrRegen.Value;
+		_dvergrNecklaceEitrRegen.SettingChanged += (_, _) => dvergrNecklaceItemDrop.m_itemData.m_shared.m_eitrRegenModifier = _dvergrNecklaceEitrRegen.Value;
 		
 		dvergrNecklace.Crafting.Add(API.GetGemcuttersTable().name, 3);
 		dvergrNecklace.MaximumRequiredStationLevel = 3;

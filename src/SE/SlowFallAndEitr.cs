@@ -21,7 +21,7 @@ namespace MagicPlugin.SE
             // text until SetEitr runs again.
             if (Plugin._enableSlowFall.Value == Toggle.On)
             {
-                m_tooltip = "$bmr_featherfall_tooltip" + string.Format("\nLimit fall speed: <color=orange>{0}m/s</color>", m_maxFallSpeed) + string.Format("\nFall damage: <color=orange>{0}%</color>", m_fallDamageModifier) + string.Format("\nEitr: <color=orange>+{0}</color>", m_eitr);
+                m_tooltip = "$bmr_featherfall_tooltip" + string.Format("\nLimit fall speed: <color=orange>{0}m/s</color>", m_maxFallSpeed) + string.Format("\nFall damage: <color=orange>{0}%</color>", m_fallDamageModifier * 100f) + string.Format("\nEitr: <color=orange>+{0}</color>", m_eitr);
             }
             else
             {
@@ -38,7 +38,7 @@ namespace MagicPlugin.SE
 
             if (Plugin._enableSlowFall.Value == Toggle.On)
             {
-                m_tooltip = "$bmr_featherfall_tooltip" + string.Format("\nLimit fall speed: <color=orange>{0}m/s</color>", m_maxFallSpeed) + string.Format("\nFall damage: <color=orange>{0}%</color>", m_fallDamageModifier) + string.Format("\nEitr: <color=orange>+{0}</color>", m_eitr);
+                m_tooltip = "$bmr_featherfall_tooltip" + string.Format("\nLimit fall speed: <color=orange>{0}m/s</color>", m_maxFallSpeed) + string.Format("\nFall damage: <color=orange>{0}%</color>", m_fallDamageModifier * 100f) + string.Format("\nEitr: <color=orange>+{0}</color>", m_eitr);
             }
             else
             {

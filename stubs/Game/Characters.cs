@@ -310,12 +310,13 @@ public class Player : Humanoid
         if (MessageHud.instance != null) MessageHud.instance.ShowMessage(type, msg, amount, icon);
     }
 
-    /// <summary>Adds Freezing or Cold from the environment.</summary>
+    /// <summary>Adds Freezing or Cold, and Wet, from the environment.</summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void UpdateEnvStatusEffects(float dt)
     {
         if (EnvMan.instance.IsFreezing()) m_seman.AddStatusEffect("Freezing");
         else if (EnvMan.instance.IsCold()) m_seman.AddStatusEffect("Cold");
+        if (EnvMan.instance.IsWet()) m_seman.AddStatusEffect("Wet");
     }
 }
 

@@ -117,12 +117,15 @@ public class EnvMan : MonoBehaviour
 
     public bool m_isCold;
     public bool m_isFreezing;
+    public bool m_isWet;
 
     private void Awake() => instance = this;
 
     public bool IsCold() => m_isCold;
 
     public bool IsFreezing() => m_isFreezing;
+
+    public bool IsWet() => m_isWet;
 }
 
 public class AudioMan : MonoBehaviour

@@ -6,13 +6,13 @@ namespace MagicPlugin.MagicPlugin.Patches;
 internal class PlayerPatch
 {	
 	// make player not suffer from cold while wearing arctic armor
-	[HarmonyPrefix]
+	[HarmonyPostfix]
 	[HarmonyPatch(typeof(Player), nameof(Player.UpdateEnvStatusEffects))]
-	private static bool UpdateEnvStatusEffects_Prefix(Player __instance, float dt)
+	private static void UpdateEnvStatusEffects_Postfix(Player __instance, float dt)
 	{
 		if (!__instance.GetSEMan().HaveStatusEffect("Arctic Buff"))
 		{
-			return true;
+			return;
 		}
 		
 		
@@ -24,7 +24,5 @@ internal class PlayerPatch
 		{
 			__instance.m_seman.RemoveStatusEffect("Freezing", false);
 		}
-
-		return false;
 	}
 }

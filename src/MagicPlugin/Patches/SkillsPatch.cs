@@ -32,7 +32,7 @@ public static class SkillsPatch
 			if (Plugin._enableExpMultiplier.Value == Toggle.On && Plugin._displayExpGained.Value == Toggle.On)
 			{
 				if (skillType != Skills.SkillType.BloodMagic && skillType != Skills.SkillType.ElementalMagic) return;
-				if (__instance.GetSkillLevel(Skills.SkillType.BloodMagic) >= 100.0f || __instance.GetSkillLevel(Skills.SkillType.ElementalMagic) >= 100.0f) return;
+				if (__instance.GetSkillLevel(skillType) >= 100.0f) return;
 				try
 				{
 					if (__instance.GetSkillLevel(Skills.SkillType.BloodMagic) < 100.0f || __instance.GetSkillLevel(Skills.SkillType.ElementalMagic) < 100.0f)

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using Groups;
 using UnityEngine;
@@ -12,11 +13,12 @@ namespace MagicPlugin.MagicPlugin.Utils
         public static void HealGroup(Player player)
         {
             List<Player> nearbyPlayers = new List<Player>();
-            MPPlugin.healStaffRange.SettingChanged += (_, _) =>
+            EventHandler refreshPlayers = (_, _) =>
             {
                 Player.GetPlayersInRange(player.transform.position, MPPlugin.healStaffRange.Value,
                     nearbyPlayers);
             };
+            MPPlugin.healStaffRange.SettingChanged += refreshPlayers;
             Player.GetPlayersInRange(player.transform.position, MPPlugin.healStaffRange.Value,
                 nearbyPlayers);
             foreach (Player nearbyPlayer in nearbyPlayers)
@@ -28,31 +30,38 @@ namespace MagicPlugin.MagicPlugin.Utils
                     if (!groupPlayers.Exists(x => x.peerId == nearbyPlayer.m_nview.m_zdo.m_owner)) continue;
                 }
                 StatusEffect healCooldown = ObjectDB.instance.GetStatusEffect("healstaff_cd");
-                MPPlugin.healStaffCD.SettingChanged += (_, _) => { healCooldown.m_ttl = MPPlugin.healStaffCD.Value; };
+                EventHandler setTtl = (_, _) => { healCooldown.m_ttl = MPPlugin.healStaffCD.Value; };
+                MPPlugin.healStaffCD.SettingChanged += setTtl;
                 healCooldown.m_ttl = MPPlugin.healStaffCD.Value;
-                player.GetSEMan().AddStatusEffect(healCooldown, false, 0, 0f);
+                nearbyPlayer.GetSEMan().AddStatusEffect(healCooldown, false, 0, 0f);
+                MPPlugin.healStaffCD.SettingChanged -= setTtl;
             }
+            MPPlugin.healStaffRange.SettingChanged -= refreshPlayers;
         }
         public static void HealTames(Player player)
         {
             List<Character> nearbyCharacters = new List<Character>();
-            MPPlugin.healStaffRange.SettingChanged += (_, _) =>
+            EventHandler refreshCharacters = (_, _) =>
                 {
                     Character.GetCharactersInRange(player.transform.position, MPPlugin.healStaffRange.Value,
                         nearbyCharacters);
                 };
+            MPPlugin.healStaffRange.SettingChanged += refreshCharacters;
             Character.GetCharactersInRange(player.transform.position, MPPlugin.healStaffRange.Value,
                 nearbyCharacters);
             foreach (Character character in nearbyCharacters)
             {
                 if (BaseAI.IsEnemy(character, player)) continue;
-                if (character.m_faction != Character.Faction.Players) continue;
+                if (character.m_faction != Character.Faction.Players && !character.IsTamed()) continue;
                 if (!character.m_tameable && !character.IsTamed() && !character.IsMonsterFaction() && !player.IsOwner()) continue;
                 StatusEffect healCooldown = ObjectDB.instance.GetStatusEffect("healstaff_cd");
-                MPPlugin.healStaffCD.SettingChanged += (_, _) => { healCooldown.m_ttl = MPPlugin.healStaffCD.Value; };
+                EventHandler setTtl = (_, _) => { healCooldown.m_ttl = MPPlugin.healStaffCD.Value; };
+                MPPlugin.healStaffCD.SettingChanged += setTtl;
                 healCooldown.m_ttl = MPPlugin.healStaffCD.Value;
                 character.GetSEMan().AddStatusEffect(healCooldown, false, 0, 0f);
+                MPPlugin.healStaffCD.SettingChanged -= setTtl;
             }
+            MPPlugin.healStaffRange.SettingChanged -= refreshCharacters;
         }
 
         public static SE_Stats CreateHealEffect(string effectName, string m_name, UnityEngine.Sprite icon)
