@@ -23,21 +23,21 @@ internal abstract class HealSetup
             {
                 // Runs once per ally, so the caster's cooldown is added again for each one: three
                 // allies in range means three AddStatusEffect calls with the same ttl.
-                var statusEffect2 = ObjectDB.instance.GetStatusEffect("healstaff_cd");
-                statusEffect2.m_ttl = healstaffCooldown.Value;
-                player.GetSEMan().AddStatusEffect(statusEffect2);
+                var cooldown = ObjectDB.instance.GetStatusEffect("healstaff_cd");
+                cooldown.m_ttl = healstaffCooldown.Value;
+                player.GetSEMan().AddStatusEffect(cooldown);
                 foreach (var item in effectsToRemove.Where(nearPlayer.GetSEMan().HaveStatusEffect)) nearPlayer.m_seman.RemoveStatusEffect(item);
             }
     }
 
     public static SE_Stats CreateSE(string effectName, string m_name, Sprite icon)
     {
-        var sE_Stats = ScriptableObject.CreateInstance<SE_Stats>();
-        sE_Stats.name = effectName;
-        sE_Stats.m_name = m_name;
-        sE_Stats.m_tooltip = m_name;
-        sE_Stats.m_icon = icon;
-        return sE_Stats;
+        var statusEffect = ScriptableObject.CreateInstance<SE_Stats>();
+        statusEffect.name = effectName;
+        statusEffect.m_name = m_name;
+        statusEffect.m_tooltip = m_name;
+        statusEffect.m_icon = icon;
+        return statusEffect;
     }
 
 

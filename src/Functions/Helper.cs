@@ -77,9 +77,9 @@ namespace MagicPlugin.Functions
     /// the instance exists.
     /// </summary>
     public static bool ObjectDBAwake() =>
-      (bool)ObjectDB.instance
+      ObjectDB.instance
       && ObjectDB.instance.m_items.Count != 0
-      && (bool)ObjectDB.instance.GetItemPrefab("Wood");
+      && ObjectDB.instance.GetItemPrefab("Wood");
 
     public static void AddToFeaster(
       this ObjectDB objectDB,

@@ -35,16 +35,16 @@ internal class AoePatch
                 return true;
 
             var character = destructible as Character;
-            if (!(bool)(Object)character)
+            if (!character)
                 return true;
-            if ((Object)__instance.m_nview == (Object)null && !character.IsOwner())
+            if (__instance.m_nview == null && !character.IsOwner())
                 return false;
             // Example: a player with PVP off whose Aoe touches a tamed creature that BaseAI counts
-            // as its enemy gets flag true, so when m_hitCharacters is set the prefix returns false
+            // as its enemy is a spared tame, so when m_hitCharacters is set the prefix returns false
             // and the creature takes no hit.
-            var flag = BaseAI.IsEnemy(__instance.m_owner, character) && character.IsTamed() && __instance.m_owner.IsPlayer() &&
+            var isSparedTame = BaseAI.IsEnemy(__instance.m_owner, character) && character.IsTamed() && __instance.m_owner.IsPlayer() &&
                        !__instance.m_owner.IsPVPEnabled();
-            return !__instance.m_hitCharacters || !flag;
+            return !__instance.m_hitCharacters || !isSparedTame;
         }
         catch
         {

@@ -165,16 +165,16 @@ public class HumanoidPatch
 
         if (MagicSlot.IsTomeItem(item))
         {
-            player.UnequipItem(MagicSlot._magicSlots[((Humanoid) player).m_visEquipment]._equippedTomeItem, triggerEquipmentEffects);
-            MagicSlot._magicSlots[((Humanoid) player).m_visEquipment]._equippedTomeItem = item;
+            player.UnequipItem(MagicSlot._magicSlots[player.m_visEquipment]._equippedTomeItem, triggerEquipmentEffects);
+            MagicSlot._magicSlots[player.m_visEquipment]._equippedTomeItem = item;
             
             return true;
         }
 
         if (MagicSlot.IsEarringItem(item))
         {
-            player.UnequipItem(MagicSlot._magicSlots[((Humanoid) player).m_visEquipment]._equippedEarringItem, triggerEquipmentEffects);
-            MagicSlot._magicSlots[((Humanoid) player).m_visEquipment]._equippedEarringItem = item;
+            player.UnequipItem(MagicSlot._magicSlots[player.m_visEquipment]._equippedEarringItem, triggerEquipmentEffects);
+            MagicSlot._magicSlots[player.m_visEquipment]._equippedEarringItem = item;
             
             return true;
         }
@@ -191,8 +191,8 @@ public class HumanoidPatch
         
         if (humanoid is not Player player) return;
         
-        if(MagicSlot._magicSlots[((Humanoid) player).m_visEquipment]._equippedTomeItem == item) MagicSlot._magicSlots[((Humanoid) player).m_visEquipment]._equippedTomeItem = null;
-        if(MagicSlot._magicSlots[((Humanoid) player).m_visEquipment]._equippedEarringItem == item) MagicSlot._magicSlots[((Humanoid) player).m_visEquipment]._equippedEarringItem = null;
+        if(MagicSlot._magicSlots[player.m_visEquipment]._equippedTomeItem == item) MagicSlot._magicSlots[player.m_visEquipment]._equippedTomeItem = null;
+        if(MagicSlot._magicSlots[player.m_visEquipment]._equippedEarringItem == item) MagicSlot._magicSlots[player.m_visEquipment]._equippedEarringItem = null;
     }
 
     static void AddStatusEffects(Humanoid humanoid, HashSet<StatusEffect> statusEffects)

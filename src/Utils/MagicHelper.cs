@@ -14,23 +14,23 @@ public static class MagicHelper
 {
     public static SE_Stats CreateSE(string effectName, string m_name)
     {
-        SE_Stats sE_Stats = ScriptableObject.CreateInstance<SE_Stats>();
-        ((UnityEngine.Object)sE_Stats).name = effectName;
-        ((StatusEffect)sE_Stats).m_name = m_name;
-        return sE_Stats;
+        SE_Stats statusEffect = ScriptableObject.CreateInstance<SE_Stats>();
+        statusEffect.name = effectName;
+        statusEffect.m_name = m_name;
+        return statusEffect;
     }
 
     public static string GetLocalizedName(ItemManager.Item item)
     {
-        var text = item.Prefab.GetComponent<ItemDrop>().m_itemData.m_shared.m_name;
-        return Localization.instance.Localize(text).Trim();
+        var nameToken = item.Prefab.GetComponent<ItemDrop>().m_itemData.m_shared.m_name;
+        return Localization.instance.Localize(nameToken).Trim();
     }
 
     public static float tFloat(this float value, int digits)
     {
-        double num = Math.Pow(10, digits);
+        double mult = Math.Pow(10, digits);
         // Truncates toward zero rather than rounding: 2.789f with digits 2 gives 278.9, cut to
         // 278, then 2.78, and -2.789f gives -2.78.
-        return (float)Math.Truncate(num * value) / (float)num;
+        return (float)Math.Truncate(mult * value) / (float)mult;
     }
 }

@@ -18,9 +18,9 @@ namespace System.Runtime.CompilerServices
 	{
 		public readonly byte Flag;
 
-		public NullableContextAttribute(byte P_0)
+		public NullableContextAttribute(byte flag)
 		{
-			Flag = P_0;
+			Flag = flag;
 		}
 	}
 
@@ -29,16 +29,16 @@ namespace System.Runtime.CompilerServices
 	{
 		public readonly byte[] NullableFlags;
 
-		public NullableAttribute(byte P_0)
+		public NullableAttribute(byte flag)
 		{
 			// A single flag is wrapped in a one-element array so that NullableFlags is always an
 			// array; for example, 1 becomes {1}.
-			NullableFlags = new byte[1] { P_0 };
+			NullableFlags = new byte[1] { flag };
 		}
 
-		public NullableAttribute(byte[] P_0)
+		public NullableAttribute(byte[] flags)
 		{
-			NullableFlags = P_0;
+			NullableFlags = flags;
 		}
 	}
 }
