@@ -157,7 +157,7 @@ namespace MagicPlugin
 
             // Runs only while the local player sits in a saddle whose mount name contains
             // "asksvin_summon".
-            if (player.GetDoodadController() is Sadle saddle and not null && saddle)
+            if (player.GetDoodadController() is Sadle saddle && saddle)
             {
                 // Cast assumes the ridden character is a Humanoid; any other type throws here.
                 Humanoid steed = (Humanoid)saddle.GetCharacter();

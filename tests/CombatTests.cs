@@ -5,7 +5,7 @@ using Xunit;
 
 namespace MagicPlugin.Tests;
 
-/// <summary>Jobs 9 to 13: attacks, hits and damage with the plug-in's weapons.</summary>
+/// <summary>Attacks, hits and damage with the plug-in's weapons.</summary>
 [Collection("Game")]
 public class CombatTests
 {

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace MagicPlugin.Tests;
 
-/// <summary>Jobs 3 and 18: the rings and necklaces, and the status effects of the plug-in's items.</summary>
+/// <summary>The rings and necklaces, and the status effects of the plug-in's items.</summary>
 [Collection("Game")]
 public class EffectTests
 {

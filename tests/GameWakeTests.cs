@@ -4,7 +4,7 @@ using Xunit;
 
 namespace MagicPlugin.Tests;
 
-/// <summary>Jobs 6 and 7: what the plug-in adds when ObjectDB and AudioMan wake.</summary>
+/// <summary>What the plug-in adds when ObjectDB and AudioMan wake.</summary>
 [Collection("Game")]
 public class GameWakeTests
 {

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace MagicPlugin.Tests;
 
-/// <summary>Job 8: item stats applied from the settings when an ItemDrop wakes in scene "main".</summary>
+/// <summary>Item stats applied from the settings when an ItemDrop wakes in scene "main".</summary>
 [Collection("Game")]
 public class ItemStatsTests
 {

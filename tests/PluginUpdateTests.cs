@@ -4,7 +4,7 @@ using Xunit;
 
 namespace MagicPlugin.Tests;
 
-/// <summary>Jobs 4 and 5: what the plug-in does each frame.</summary>
+/// <summary>What the plug-in does each frame.</summary>
 [Collection("Game")]
 public class PluginUpdateTests
 {

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace MagicPlugin.Tests;
 
-/// <summary>Jobs 15 and 16: magic skill experience, and the Arctic Buff against the cold.</summary>
+/// <summary>Magic skill experience, and the Arctic Buff against the cold.</summary>
 [Collection("Game")]
 public class SkillAndEnvironmentTests
 {

@@ -7,7 +7,7 @@ using Slots = AzuExtendedPlayerInventory.API;
 
 namespace MagicPlugin.Tests;
 
-/// <summary>Jobs 2 and 14: the tome and earring slots.</summary>
+/// <summary>The tome and earring slots.</summary>
 [Collection("Game")]
 public class SlotTests
 {

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace MagicPlugin.Tests;
 
-/// <summary>Jobs 19 and 20: the slimes' settings and the armoured skeleton's equipment.</summary>
+/// <summary>The slimes' settings and the armoured skeleton's equipment.</summary>
 [Collection("Game")]
 public class SummonTests
 {

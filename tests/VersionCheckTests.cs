@@ -6,7 +6,7 @@ using Xunit;
 
 namespace MagicPlugin.Tests;
 
-/// <summary>Job 17: the version check between a server and a client over the loopback.</summary>
+/// <summary>The version check between a server and a client over the loopback.</summary>
 [Collection("Game")]
 public class VersionCheckTests
 {

@@ -20,8 +20,8 @@ internal class SE_ArcticBuff : StatusEffect
 		+ $"\nEitr regen increase by <color=orange>+{Mathf.FloorToInt(m_eitrRegen)}%</color>"
 		+ "\n<color=orange>Resistant</color> VS <color=orange>Cold</color> and <color=orange>Freezing</color>";
 	}
-	public override void ModifyEitrRegen(ref float staminaRegen)
+	public override void ModifyEitrRegen(ref float eitrRegen)
 	{
-		staminaRegen += m_eitrRegen / 100f;
+		eitrRegen += m_eitrRegen / 100f;
 	}
 }

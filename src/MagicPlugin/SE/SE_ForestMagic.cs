@@ -18,8 +18,8 @@ internal class SE_ForestMagic : StatusEffect
 		m_tooltip = "This pair of armor doesn't give\nenough armor but gives alot of\nbenefits to a newborn mage.\n"
 		+ $"\nEitr regen increase by <color=orange>+{Mathf.FloorToInt(m_eitrRegen)}%</color>";
 	}
-	public override void ModifyEitrRegen(ref float staminaRegen)
+	public override void ModifyEitrRegen(ref float eitrRegen)
 	{
-		staminaRegen += m_eitrRegen / 100f;
+		eitrRegen += m_eitrRegen / 100f;
 	}
 }

@@ -243,7 +243,5 @@ internal class WeaponSetup
         MPPlugin.healStaffCD = MPPlugin._instance.config(items, "Heal Cooldown", 10f,
             new ConfigDescription("Staff of Healing heal cooldown.",
                 new AcceptableValueRange<float>(1f, 100f)), true);
-
-        var prefab = config.Prefab.GetComponent<ItemDrop>().m_itemData.m_shared;
     }
 }
