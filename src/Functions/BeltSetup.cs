@@ -1,7 +1,7 @@
 /*
  * Defines six belts with crafting and upgrade recipes, and gives five of them an equip status
  * effect whose strength comes from a config entry. Init calls one method per belt. Each of those
- * five methods builds the Item and uses Helper.GetLocalName's result as the config section. It
+ * five methods builds the Item and uses MagicHelper.GetLocalizedName's result as the config section. It
  * then creates the status effect with the belt's first icon, wires the entry's SettingChanged to
  * the effect's setter, applies the current value once, and assigns the effect as
  * m_equipStatusEffect. The LightBelt method only builds a recipe.
@@ -65,7 +65,7 @@ public static class BeltSetup
             Configurable = Configurability.Recipe,
         };
 
-        // The config section is whatever Helper.GetLocalName returns for this belt, so each belt's
+        // The config section is whatever MagicHelper.GetLocalizedName returns for this belt, so each belt's
         // entries sit under their own heading.
         string itemLocalName = MagicHelper.GetLocalizedName(dvergrBelt);
 

@@ -647,7 +647,7 @@ namespace MagicPlugin.Functions
 
         private static void EitrBelt()
         {
-            // This is the only belt entry with a cap of 100. The other belts cap at 50 or 5.
+            // This is the only belt entry with a cap of 100. The other belts cap at 50, 5 or 1.
             _eitrBeltEitrBonus = Plugin._Instance.config("Wizards Belt", "Eitr Bonus", 72f,
                 new ConfigDescription("Eitr belts eitr bonus.", new AcceptableValueRange<float>(1, 100),
                     new ConfigurationManagerAttributes { ShowRangeAsPercent = false }));

@@ -41,7 +41,7 @@ internal abstract class HealSetup
     }
 
 
-    public static bool CanBeHealed(Character character, HitData hit, ZDO zDO)
+    public static bool CanBeHealed(Character character, HitData hit, ZDO zdo)
     {
         var attacker = hit.GetAttacker();
         // True when the hit has no attacker, or when the attacker is not the player that the

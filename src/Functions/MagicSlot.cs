@@ -146,7 +146,7 @@ namespace MagicPlugin.Functions
           .FindIndex(str => str == (name == "Tome" ? "Earring" : "Tome"));
         API.AddSlot(name, player =>
         {
-          return MagicSlot._magicSlots.TryGetValue(((Humanoid)player).m_visEquipment, out MagicSlot magicSlot)
+          return MagicSlot._magicSlots.TryGetValue(player.m_visEquipment, out MagicSlot magicSlot)
             ? get(magicSlot) : null;
         }, isValid, otherSlotIndex < 0 ? -1 :
           name == "Tome" ? otherSlotIndex : otherSlotIndex + 1);

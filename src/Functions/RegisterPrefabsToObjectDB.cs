@@ -84,13 +84,12 @@ public static class RegisterPrefabsToObjectDB
 	private static void HealStaff()
 	{
 		Helper.AddClonedObject(_objectDB, PrefabSetup._healStaff, true);
-		GameObject staff = PrefabSetup._healStaff;
 		StatsSetup.HealingStaff(PrefabSetup._healStaff.GetComponent<ItemDrop>());
 
 		// One SE_HealGroup instance serves as the staff's attack effect, and all four config
 		// handlers below write into it.
 		SE_HealGroup statusEffect = ScriptableObject.CreateInstance<SE_HealGroup>();
-		ItemDrop.ItemData.SharedData itemDataShared = staff.GetComponent<ItemDrop>().m_itemData.m_shared;
+		ItemDrop.ItemData.SharedData itemDataShared = PrefabSetup._healStaff.GetComponent<ItemDrop>().m_itemData.m_shared;
 		// Each setting is applied twice: once right away, because SettingChanged fires only on
 		// later edits, and again from the handler whenever the value changes. m_ttl follows
 		// _healStaffCooldown, so a setting of 30 gives m_ttl = 30.
@@ -135,27 +134,27 @@ public static class RegisterPrefabsToObjectDB
 	private static void NeckTotem()
 	{
 		Helper.AddClonedObject(_objectDB, PrefabSetup._neckTotem, true);
-		ItemDrop staff = PrefabSetup._neckTotem.GetComponent<ItemDrop>();
-		StatsSetup.NeckTotem(staff);
+		ItemDrop itemDrop = PrefabSetup._neckTotem.GetComponent<ItemDrop>();
+		StatsSetup.NeckTotem(itemDrop);
 		// Read after StatsSetup.NeckTotem, so whatever attack effect that call leaves on the
 		// shared data is what gets registered; a null effect is skipped.
-		RegisterStatusEffects(staff.m_itemData.m_shared.m_attackStatusEffect);
+		RegisterStatusEffects(itemDrop.m_itemData.m_shared.m_attackStatusEffect);
 	}
 
 	private static void WolfTotem()
 	{
 		Helper.AddClonedObject(_objectDB, PrefabSetup._wolfTotem, true);
-		ItemDrop staff = PrefabSetup._wolfTotem.GetComponent<ItemDrop>();
-		StatsSetup.WolfTotem(staff);
-		RegisterStatusEffects(staff.m_itemData.m_shared.m_attackStatusEffect);
+		ItemDrop itemDrop = PrefabSetup._wolfTotem.GetComponent<ItemDrop>();
+		StatsSetup.WolfTotem(itemDrop);
+		RegisterStatusEffects(itemDrop.m_itemData.m_shared.m_attackStatusEffect);
 	}
 
 	private static void CrystalTotem()
 	{
 		Helper.AddClonedObject(_objectDB, PrefabSetup._crystalTotem, true);
-		ItemDrop staff = PrefabSetup._crystalTotem.GetComponent<ItemDrop>();
-		StatsSetup.CrystalTotem(staff);
-		RegisterStatusEffects(staff.m_itemData.m_shared.m_attackStatusEffect);
+		ItemDrop itemDrop = PrefabSetup._crystalTotem.GetComponent<ItemDrop>();
+		StatsSetup.CrystalTotem(itemDrop);
+		RegisterStatusEffects(itemDrop.m_itemData.m_shared.m_attackStatusEffect);
 	}
 
 	private static void YagluthsHeritage()

@@ -46,15 +46,15 @@ namespace MagicPlugin.Functions
             // The handler ignores its sender and event arguments and reads .Value again, so the
             // prefab always gets the latest value; for example, changing the setting to 40 sets
             // m_slash to 40 when the event fires.
-            ConfigSetup._neckzillaAtkDmgSlash.SettingChanged += (a, c) => PrefabSetup._neckAttack.GetComponent<ItemDrop>().m_itemData.m_shared.m_damages.m_slash = ConfigSetup._neckzillaAtkDmgSlash.Value;
+            ConfigSetup._neckzillaAtkDmgSlash.SettingChanged += (_, _) => PrefabSetup._neckAttack.GetComponent<ItemDrop>().m_itemData.m_shared.m_damages.m_slash = ConfigSetup._neckzillaAtkDmgSlash.Value;
             // Applying the value right after subscribing sets the starting state, because the
             // handler runs only when the setting changes.
             PrefabSetup._neckAttack.GetComponent<ItemDrop>().m_itemData.m_shared.m_damages.m_slash = ConfigSetup._neckzillaAtkDmgSlash.Value;
 
-            ConfigSetup._neckzillaAtkDmgPoison.SettingChanged += (a, c) => PrefabSetup._neckAttack.GetComponent<ItemDrop>().m_itemData.m_shared.m_damages.m_poison = ConfigSetup._neckzillaAtkDmgPoison.Value;
+            ConfigSetup._neckzillaAtkDmgPoison.SettingChanged += (_, _) => PrefabSetup._neckAttack.GetComponent<ItemDrop>().m_itemData.m_shared.m_damages.m_poison = ConfigSetup._neckzillaAtkDmgPoison.Value;
             PrefabSetup._neckAttack.GetComponent<ItemDrop>().m_itemData.m_shared.m_damages.m_poison = ConfigSetup._neckzillaAtkDmgPoison.Value;
 
-            ConfigSetup._neckzillaAtkDmg2.SettingChanged += (a, c) => PrefabSetup._biteAttack.GetComponent<ItemDrop>().m_itemData.m_shared.m_damages.m_slash = ConfigSetup._neckzillaAtkDmg2.Value;
+            ConfigSetup._neckzillaAtkDmg2.SettingChanged += (_, _) => PrefabSetup._biteAttack.GetComponent<ItemDrop>().m_itemData.m_shared.m_damages.m_slash = ConfigSetup._neckzillaAtkDmg2.Value;
             PrefabSetup._biteAttack.GetComponent<ItemDrop>().m_itemData.m_shared.m_damages.m_slash = ConfigSetup._neckzillaAtkDmg2.Value;
         }
 
@@ -68,19 +68,19 @@ namespace MagicPlugin.Functions
             Helper.AddClonedObject(_objectDB, PrefabSetup._attackFireClawDouble, true);
             Helper.AddClonedObject(_objectDB, PrefabSetup._attackFlames, true);
 
-            ConfigSetup._occultistAtk1Slash.SettingChanged += (a, c) => PrefabSetup._attackFireClaw.GetComponent<ItemDrop>().m_itemData.m_shared.m_damages.m_slash = ConfigSetup._occultistAtk1Slash.Value;
+            ConfigSetup._occultistAtk1Slash.SettingChanged += (_, _) => PrefabSetup._attackFireClaw.GetComponent<ItemDrop>().m_itemData.m_shared.m_damages.m_slash = ConfigSetup._occultistAtk1Slash.Value;
             PrefabSetup._attackFireClaw.GetComponent<ItemDrop>().m_itemData.m_shared.m_damages.m_slash = ConfigSetup._occultistAtk1Slash.Value;
 
-            ConfigSetup._occultistAtk1Fire.SettingChanged += (a, c) => PrefabSetup._attackFireClaw.GetComponent<ItemDrop>().m_itemData.m_shared.m_damages.m_fire = ConfigSetup._occultistAtk1Fire.Value;
+            ConfigSetup._occultistAtk1Fire.SettingChanged += (_, _) => PrefabSetup._attackFireClaw.GetComponent<ItemDrop>().m_itemData.m_shared.m_damages.m_fire = ConfigSetup._occultistAtk1Fire.Value;
             PrefabSetup._attackFireClaw.GetComponent<ItemDrop>().m_itemData.m_shared.m_damages.m_fire = ConfigSetup._occultistAtk1Fire.Value;
 
-            ConfigSetup._occultistAtk2Slash.SettingChanged += (a, c) => PrefabSetup._attackFireClawDouble.GetComponent<ItemDrop>().m_itemData.m_shared.m_damages.m_slash = ConfigSetup._occultistAtk2Slash.Value;
+            ConfigSetup._occultistAtk2Slash.SettingChanged += (_, _) => PrefabSetup._attackFireClawDouble.GetComponent<ItemDrop>().m_itemData.m_shared.m_damages.m_slash = ConfigSetup._occultistAtk2Slash.Value;
             PrefabSetup._attackFireClawDouble.GetComponent<ItemDrop>().m_itemData.m_shared.m_damages.m_slash = ConfigSetup._occultistAtk2Slash.Value;
 
-            ConfigSetup._occultistAtk2Fire.SettingChanged += (a, c) => PrefabSetup._attackFireClawDouble.GetComponent<ItemDrop>().m_itemData.m_shared.m_damages.m_fire = ConfigSetup._occultistAtk2Fire.Value;
+            ConfigSetup._occultistAtk2Fire.SettingChanged += (_, _) => PrefabSetup._attackFireClawDouble.GetComponent<ItemDrop>().m_itemData.m_shared.m_damages.m_fire = ConfigSetup._occultistAtk2Fire.Value;
             PrefabSetup._attackFireClawDouble.GetComponent<ItemDrop>().m_itemData.m_shared.m_damages.m_fire = ConfigSetup._occultistAtk2Fire.Value;
 
-            ConfigSetup._occultistAtk3Fire.SettingChanged += (a, c) => PrefabSetup._attackFlames.GetComponent<ItemDrop>().m_itemData.m_shared.m_damages.m_fire = ConfigSetup._occultistAtk3Fire.Value;
+            ConfigSetup._occultistAtk3Fire.SettingChanged += (_, _) => PrefabSetup._attackFlames.GetComponent<ItemDrop>().m_itemData.m_shared.m_damages.m_fire = ConfigSetup._occultistAtk3Fire.Value;
             PrefabSetup._attackFlames.GetComponent<ItemDrop>().m_itemData.m_shared.m_damages.m_fire = ConfigSetup._occultistAtk3Fire.Value;
         }
 
@@ -92,7 +92,7 @@ namespace MagicPlugin.Functions
         {
             Helper.AddClonedObject(_objectDB, PrefabSetup._toxicSlimeAttackAOE, true);
 
-            ConfigSetup._toxicSlimeAoe.SettingChanged += (a, c) => PrefabSetup._toxicSlimeAttackAOE.GetComponent<ItemDrop>().m_itemData.m_shared.m_damages.m_poison = ConfigSetup._toxicSlimeAoe.Value;
+            ConfigSetup._toxicSlimeAoe.SettingChanged += (_, _) => PrefabSetup._toxicSlimeAttackAOE.GetComponent<ItemDrop>().m_itemData.m_shared.m_damages.m_poison = ConfigSetup._toxicSlimeAoe.Value;
             PrefabSetup._toxicSlimeAttackAOE.GetComponent<ItemDrop>().m_itemData.m_shared.m_damages.m_poison = ConfigSetup._toxicSlimeAoe.Value;
         }
 
@@ -100,7 +100,7 @@ namespace MagicPlugin.Functions
         {
             Helper.AddClonedObject(_objectDB, PrefabSetup._fierySlimeAttackAOE, true);
 
-            ConfigSetup._fierySlimeAoe.SettingChanged += (a, c) => PrefabSetup._fierySlimeAttackAOE.GetComponent<ItemDrop>().m_itemData.m_shared.m_damages.m_fire = ConfigSetup._fierySlimeAoe.Value;
+            ConfigSetup._fierySlimeAoe.SettingChanged += (_, _) => PrefabSetup._fierySlimeAttackAOE.GetComponent<ItemDrop>().m_itemData.m_shared.m_damages.m_fire = ConfigSetup._fierySlimeAoe.Value;
             PrefabSetup._fierySlimeAttackAOE.GetComponent<ItemDrop>().m_itemData.m_shared.m_damages.m_fire = ConfigSetup._fierySlimeAoe.Value;
         }
 
@@ -110,7 +110,7 @@ namespace MagicPlugin.Functions
 
             // _frostySlimeAoe drives the frost damage of _icySlimeAttackAOE, so the setting and
             // prefab names differ for this creature.
-            ConfigSetup._frostySlimeAoe.SettingChanged += (a, c) => PrefabSetup._icySlimeAttackAOE.GetComponent<ItemDrop>().m_itemData.m_shared.m_damages.m_frost = ConfigSetup._frostySlimeAoe.Value;
+            ConfigSetup._frostySlimeAoe.SettingChanged += (_, _) => PrefabSetup._icySlimeAttackAOE.GetComponent<ItemDrop>().m_itemData.m_shared.m_damages.m_frost = ConfigSetup._frostySlimeAoe.Value;
             PrefabSetup._icySlimeAttackAOE.GetComponent<ItemDrop>().m_itemData.m_shared.m_damages.m_frost = ConfigSetup._frostySlimeAoe.Value;
         }
 
@@ -118,7 +118,7 @@ namespace MagicPlugin.Functions
         {
             Helper.AddClonedObject(_objectDB, PrefabSetup._lightningSlimeAttackAOE, true);
 
-            ConfigSetup._lightningSlimeAoe.SettingChanged += (a, c) => PrefabSetup._lightningSlimeAttackAOE.GetComponent<ItemDrop>().m_itemData.m_shared.m_damages.m_lightning = ConfigSetup._lightningSlimeAoe.Value;
+            ConfigSetup._lightningSlimeAoe.SettingChanged += (_, _) => PrefabSetup._lightningSlimeAttackAOE.GetComponent<ItemDrop>().m_itemData.m_shared.m_damages.m_lightning = ConfigSetup._lightningSlimeAoe.Value;
             // Only m_lightning is written here; the other damage fields on this prefab keep
             // whatever values they already held.
             PrefabSetup._lightningSlimeAttackAOE.GetComponent<ItemDrop>().m_itemData.m_shared.m_damages.m_lightning = ConfigSetup._lightningSlimeAoe.Value;

@@ -40,7 +40,7 @@ namespace MagicPlugin.Functions
             // The handler writes only to the prefab's Humanoid component, not to any creature
             // already created from it; for example, a setting of 500 makes the prefab's m_health
             // 500.
-            ConfigSetup._neckzillaHealth.SettingChanged += (a, c) => PrefabSetup._neckFriendly.GetComponent<Humanoid>().m_health = ConfigSetup._neckzillaHealth.Value;
+            ConfigSetup._neckzillaHealth.SettingChanged += (_, _) => PrefabSetup._neckFriendly.GetComponent<Humanoid>().m_health = ConfigSetup._neckzillaHealth.Value;
             PrefabSetup._neckFriendly.GetComponent<Humanoid>().m_health = ConfigSetup._neckzillaHealth.Value;
         }
 
@@ -48,7 +48,7 @@ namespace MagicPlugin.Functions
         {
             Helper.AddClonedObject(_zNetScene, PrefabSetup._cultistFriendly, true);
 
-            ConfigSetup._occultistHealth.SettingChanged += (a, c) => PrefabSetup._cultistFriendly.GetComponent<Humanoid>().m_health = ConfigSetup._occultistHealth.Value;
+            ConfigSetup._occultistHealth.SettingChanged += (_, _) => PrefabSetup._cultistFriendly.GetComponent<Humanoid>().m_health = ConfigSetup._occultistHealth.Value;
             PrefabSetup._cultistFriendly.GetComponent<Humanoid>().m_health = ConfigSetup._occultistHealth.Value;
         }
 
@@ -56,7 +56,7 @@ namespace MagicPlugin.Functions
         {
             Helper.AddClonedObject(_zNetScene, PrefabSetup._toxicSlimeFriendly, true);
 
-            ConfigSetup._toxicSlimeHealth.SettingChanged += (a, c) => PrefabSetup._toxicSlimeFriendly.GetComponent<Humanoid>().m_health = ConfigSetup._toxicSlimeHealth.Value;
+            ConfigSetup._toxicSlimeHealth.SettingChanged += (_, _) => PrefabSetup._toxicSlimeFriendly.GetComponent<Humanoid>().m_health = ConfigSetup._toxicSlimeHealth.Value;
             PrefabSetup._toxicSlimeFriendly.GetComponent<Humanoid>().m_health = ConfigSetup._toxicSlimeHealth.Value;
         }
 
@@ -64,7 +64,7 @@ namespace MagicPlugin.Functions
         {
             Helper.AddClonedObject(_zNetScene, PrefabSetup._fierySlimeFriendly, true);
 
-            ConfigSetup._fierySlimeHealth.SettingChanged += (a, c) => PrefabSetup._fierySlimeFriendly.GetComponent<Humanoid>().m_health = ConfigSetup._fierySlimeHealth.Value;
+            ConfigSetup._fierySlimeHealth.SettingChanged += (_, _) => PrefabSetup._fierySlimeFriendly.GetComponent<Humanoid>().m_health = ConfigSetup._fierySlimeHealth.Value;
             PrefabSetup._fierySlimeFriendly.GetComponent<Humanoid>().m_health = ConfigSetup._fierySlimeHealth.Value;
         }
 
@@ -72,7 +72,7 @@ namespace MagicPlugin.Functions
         {
             Helper.AddClonedObject(_zNetScene, PrefabSetup._icySlimeFriendly, true);
 
-            ConfigSetup._frostySlimeHealth.SettingChanged += (a, c) => PrefabSetup._icySlimeFriendly.GetComponent<Humanoid>().m_health = ConfigSetup._frostySlimeHealth.Value;
+            ConfigSetup._frostySlimeHealth.SettingChanged += (_, _) => PrefabSetup._icySlimeFriendly.GetComponent<Humanoid>().m_health = ConfigSetup._frostySlimeHealth.Value;
             PrefabSetup._icySlimeFriendly.GetComponent<Humanoid>().m_health = ConfigSetup._frostySlimeHealth.Value;
         }
 
@@ -80,7 +80,7 @@ namespace MagicPlugin.Functions
         {
             Helper.AddClonedObject(_zNetScene, PrefabSetup._lightningSlimeFriendly, true);
 
-            ConfigSetup._lightningSlimeHealth.SettingChanged += (a, c) => PrefabSetup._lightningSlimeFriendly.GetComponent<Humanoid>().m_health = ConfigSetup._lightningSlimeHealth.Value;
+            ConfigSetup._lightningSlimeHealth.SettingChanged += (_, _) => PrefabSetup._lightningSlimeFriendly.GetComponent<Humanoid>().m_health = ConfigSetup._lightningSlimeHealth.Value;
             PrefabSetup._lightningSlimeFriendly.GetComponent<Humanoid>().m_health = ConfigSetup._lightningSlimeHealth.Value;
         }
 
@@ -99,24 +99,24 @@ namespace MagicPlugin.Functions
             // Searches every loaded RuntimeAnimatorController, including ones not in the scene,
             // for "Player_animator". If none is loaded, FirstOrDefault yields null and the
             // Animator receives that null.
-            var _playerAnimController = Resources.FindObjectsOfTypeAll<RuntimeAnimatorController>().FirstOrDefault(x => x.name == "Player_animator");
+            var playerAnimController = Resources.FindObjectsOfTypeAll<RuntimeAnimatorController>().FirstOrDefault(x => x.name == "Player_animator");
             // Only the first Animator found under the clone gets the controller.
-            PrefabSetup._armoredSkellies.GetComponentInChildren<Animator>().runtimeAnimatorController = _playerAnimController;
+            PrefabSetup._armoredSkellies.GetComponentInChildren<Animator>().runtimeAnimatorController = playerAnimController;
 
             Helper.AddClonedObject(_zNetScene, PrefabSetup._armoredSkellies, true);
         }
 
         private static void SkullTotemSpawn()
         {
-            var spawnEffect = PrefabSetup._skullTotemProjectile.GetComponent<SpawnAbility>();
+            var spawnAbility = PrefabSetup._skullTotemProjectile.GetComponent<SpawnAbility>();
 
             // Replaces the whole spawn list with a single entry, so the totem spawns only the
             // armored skeleton.
-            spawnEffect.m_spawnPrefab = new[] { PrefabSetup._armoredSkellies };
+            spawnAbility.m_spawnPrefab = new[] { PrefabSetup._armoredSkellies };
 
             // Also replaces any earlier pre-spawn effects with one entry: the
             // "fx_summon_skeleton_spawn" prefab, enabled, variant 0.
-            spawnEffect.m_preSpawnEffects.m_effectPrefabs = new[]
+            spawnAbility.m_preSpawnEffects.m_effectPrefabs = new[]
             {
                 new EffectList.EffectData {m_enabled = true, m_prefab = _zNetScene.GetPrefab("fx_summon_skeleton_spawn"), m_variant = 0}
             };
